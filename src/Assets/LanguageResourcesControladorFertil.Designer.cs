@@ -833,6 +833,12 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Assets
             }
         }
         
+        public static string RealKgHa {
+            get {
+                return ResourceManager.GetString("RealKgHa", resourceCulture);
+            }
+        }
+        
         public static string RPMATual {
             get {
                 return ResourceManager.GetString("RPMATual", resourceCulture);

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Solribex.Infraestrutura.Dependency;
-using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloConfiguracaoControladorFertil;
-using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral;
+// issues 4-6: using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloConfiguracaoControladorFertil;
+// issues 7-12: using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.DependencyInversion;
 
@@ -21,15 +21,15 @@ public class ApresentacaoFertilConfiguracaoContainerRegistration: ImmutableConta
     /// </summary>
     private static IEnumerable<ContainerRegistration> GetRegistrations()
     {
-        yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorHidraulico>();
-        yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorEletrico>();
-        yield return CreateTransient<ApresentacaoConfiguracaoSensorDeProfundidade>();
+        // issue 4: yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorHidraulico>();
+        // issue 5: yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorEletrico>();
+        // issue 6: yield return CreateTransient<ApresentacaoConfiguracaoSensorDeProfundidade>();
         yield return CreateTransient<ApresentacaoConfiguracaoControlaodor>();
-        yield return CreateTransient<ApresentacaoTesteCalibracao>();
-        yield return CreateTransient<ApresentacaoTabelaCalibracao>();
-        yield return CreateTransient<ApresentacaoTesteRpmMaximo>();
-        yield return CreateTransient<ApresentacaoTesteVolume>();
-        yield return CreateTransient<ApresentacaoVelocidadeSimulada>();
+        // issue 9: yield return CreateTransient<ApresentacaoTesteCalibracao>();
+        // issue 10: yield return CreateTransient<ApresentacaoTabelaCalibracao>();
+        // issue 7: yield return CreateTransient<ApresentacaoTesteRpmMaximo>();
+        // issue 11: yield return CreateTransient<ApresentacaoTesteVolume>();
+        // issue 12: yield return CreateTransient<ApresentacaoVelocidadeSimulada>();
 
     }
 }

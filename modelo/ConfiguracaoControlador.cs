@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+
+namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
+
+public enum TipoDeControle
+{
+    Hidraulico,
+    Eletrico
+}
+
+/// <summary>
+/// The settings a controller keeps.
+/// </summary>
+public class ConfiguracaoControlador
+{
+    public TipoDeControle TipoDeControle { get; set; }
+
+    /// <summary>Working width, in metres.</summary>
+    public float LarguraDeTrabalho { get; set; }
+
+    public int QuantidadeDeSecoes { get; set; }
+
+    /// <summary>Turns the motor makes in a calibration or volume test.</summary>
+    public int GirosNoTesteDoMotor { get; set; }
+
+    /// <summary>The motor's rotation in a test, in RPM.</summary>
+    public float RpmNoTesteDoMotor { get; set; }
+
+    /// <summary>In km/h.</summary>
+    public float VelocidadeTeorica { get; set; }
+
+    public List<ConfiguracaoMotor> Motores { get; set; } = new();
+
+    public List<ConfiguracaoProduto> Produtos { get; set; } = new();
+}
+
+public class ConfiguracaoMotor
+{
+    public float PulsosPorVolta { get; set; }
+
+    /// <summary>The power the motor starts from, in % of its full power.</summary>
+    public float PotenciaInicial { get; set; }
+
+    public float Proporcional { get; set; }
+
+    public float Integral { get; set; }
+
+    public float Derivativa { get; set; }
+}
+
+public class ConfiguracaoProduto
+{
+    public string Nome { get; set; } = string.Empty;
+
+    /// <summary>Kilograms one turn of each motor delivers, by motor.</summary>
+    public List<float> CalibracaoPorMotor { get; set; } = new();
+}
+
+/// <summary>
+/// A motor's readings: the rotation commanded and the one its pulses show (RPM), and the turns
+/// counted since it was last started.
+/// </summary>
+public sealed record EstadoMotor(bool Ligado, float RotacaoComandada, float Rotacao, float Voltas);

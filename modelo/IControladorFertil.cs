@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
+
+namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
+
+/// <summary>
+/// The fertilizer controller electronics as the models reach them.
+/// </summary>
+public interface IControladorFertil
+{
+    /// <summary>Raised each time the electronics report fresh readings (motor rotation, turns).</summary>
+    event EventHandler? LeiturasAtualizadas;
+
+    IReadOnlyList<IdentidadeTipoControlador> Controladores { get; }
+
+    /// <summary>A copy of the settings the controller keeps.</summary>
+    ConfiguracaoControlador LerConfiguracao(IdentidadeTipoControlador controlador);
+
+    void GravarConfiguracao(IdentidadeTipoControlador controlador, ConfiguracaoControlador configuracao);
+
+    /// <summary>
+    /// Turns the motor at the given rotation (RPM); with a number of turns, it stops by itself once
+    /// they are done.
+    /// </summary>
+    void AcionarMotorPorRotacao(IdentidadeTipoControlador controlador, int motor, float rpm, float? voltas = null);
+
+    /// <summary>Turns the motor at a share of its full power (0 to 100 %).</summary>
+    void AcionarMotorPorPotencia(IdentidadeTipoControlador controlador, int motor, float potencia);
+
+    void PararMotor(IdentidadeTipoControlador controlador, int motor);
+
+    EstadoMotor LerMotor(IdentidadeTipoControlador controlador, int motor);
+}
