@@ -62,20 +62,31 @@ public abstract class TextBoxProperties : UserControl
         CaixaTexto.LostFocus += (_, _) => CaixaTexto[!BorderThicknessProperty] = this[!VBorderThicknessProperty];
         CaixaTexto.TextChanged += (_, _) => AoMudarTexto(CaixaTexto.Text);
 
-        Content = new StackPanel
+        // The description sits above the box without adding to the control's size: the screens leave
+        // room for it between boxes, and line a box up with controls that have none.
+        ClipToBounds = false;
+        Content = new Panel
         {
-            Spacing = 8d,
             Children =
             {
-                new TextBlock
+                CaixaTexto,
+                new Canvas
                 {
-                    [!TextBlock.TextProperty] = this[!VDescriptionTextProperty],
-                    [!TextBlock.FontSizeProperty] = this[!VDescriptionFontSizeProperty],
-                    [!TextBlock.FontWeightProperty] = this[!VDescriptionFontWeightProperty],
-                    [!IsVisibleProperty] = this[!VIsDescriptionVisibleProperty],
-                    Foreground = Brushes.White
-                },
-                CaixaTexto
+                    VerticalAlignment = VerticalAlignment.Top,
+                    Children =
+                    {
+                        new TextBlock
+                        {
+                            [!TextBlock.TextProperty] = this[!VDescriptionTextProperty],
+                            [!TextBlock.FontSizeProperty] = this[!VDescriptionFontSizeProperty],
+                            [!TextBlock.FontWeightProperty] = this[!VDescriptionFontWeightProperty],
+                            [!IsVisibleProperty] = this[!VIsDescriptionVisibleProperty],
+                            [Canvas.BottomProperty] = 0d,
+                            IsHitTestVisible = false,
+                            Foreground = Brushes.White
+                        }
+                    }
+                }
             }
         };
     }
