@@ -32,6 +32,8 @@ public class ConfiguracaoControlador
     public List<ConfiguracaoMotor> Motores { get; set; } = new();
 
     public List<ConfiguracaoProduto> Produtos { get; set; } = new();
+
+    public ConfiguracaoSensorDeProfundidade SensorDeProfundidade { get; set; } = new();
 }
 
 public class ConfiguracaoMotor
@@ -61,3 +63,27 @@ public class ConfiguracaoProduto
 /// counted since it was last started.
 /// </summary>
 public sealed record EstadoMotor(bool Ligado, float RotacaoComandada, float Rotacao, float Voltas);
+
+/// <summary>
+/// The depth sensor's settings: where it sits, the tractor's and the implement's angles it takes as
+/// reference, and the filter on its readings.
+/// </summary>
+public class ConfiguracaoSensorDeProfundidade
+{
+    /// <summary>In cm.</summary>
+    public float Distancia { get; set; }
+
+    /// <summary>In cm.</summary>
+    public float Altura { get; set; }
+
+    /// <summary>In degrees.</summary>
+    public float AnguloTrator { get; set; }
+
+    /// <summary>In degrees.</summary>
+    public float AnguloImplemento { get; set; }
+
+    public byte Filtro { get; set; }
+}
+
+/// <summary>What the depth sensor reads now: the tractor's and the implement's angles, in degrees.</summary>
+public sealed record AngulosSensorDeProfundidade(float AnguloTrator, float AnguloImplemento);

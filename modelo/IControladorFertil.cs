@@ -31,4 +31,7 @@ public interface IControladorFertil
     void PararMotor(IdentidadeTipoControlador controlador, int motor);
 
     EstadoMotor LerMotor(IdentidadeTipoControlador controlador, int motor);
+
+    /// <summary>Reads the depth sensor's present angles.</summary>
+    AngulosSensorDeProfundidade LerAngulosSensorDeProfundidade(IdentidadeTipoControlador controlador);
 }

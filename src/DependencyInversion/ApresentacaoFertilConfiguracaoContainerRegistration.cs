@@ -23,7 +23,7 @@ public class ApresentacaoFertilConfiguracaoContainerRegistration: ImmutableConta
     {
         yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorHidraulico>();
         // issue 5: yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorEletrico>();
-        // issue 6: yield return CreateTransient<ApresentacaoConfiguracaoSensorDeProfundidade>();
+        yield return CreateTransient<ApresentacaoConfiguracaoSensorDeProfundidade>();
         yield return CreateTransient<ApresentacaoConfiguracaoControlaodor>();
         // issue 9: yield return CreateTransient<ApresentacaoTesteCalibracao>();
         // issue 10: yield return CreateTransient<ApresentacaoTabelaCalibracao>();

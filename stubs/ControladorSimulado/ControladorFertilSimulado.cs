@@ -163,4 +163,21 @@ public class ControladorFertilSimulado : IControladorFertil
             VoltasAlvo = null;
         }
     }
+
+    /// <summary>The simulated depth sensor: how the tractor stands on the ground, in degrees.</summary>
+    public float InclinacaoDoTrator { get; set; } = 1.5f;
+
+    /// <summary>The implement's arm, hinged on the tractor, in cm.</summary>
+    public float ComprimentoDoBraco { get; set; } = 120f;
+
+    /// <summary>How far the arm's end is lowered below its hinge, in cm.</summary>
+    public float ProfundidadeDoImplemento { get; set; } = 30f;
+
+    /// <summary>The tractor's angle is its own; the implement's adds the slope of the lowered arm
+    /// (to a tenth of a degree, as the sensor reads).</summary>
+    public AngulosSensorDeProfundidade LerAngulosSensorDeProfundidade(IdentidadeTipoControlador controlador)
+    {
+        var inclinacaoDoBraco = Math.Asin(Math.Clamp(ProfundidadeDoImplemento / ComprimentoDoBraco, -1f, 1f)) * 180d / Math.PI;
+        return new AngulosSensorDeProfundidade(InclinacaoDoTrator, (float)Math.Round(InclinacaoDoTrator + inclinacaoDoBraco, 1));
+    }
 }
