@@ -32,6 +32,9 @@ public class ConfiguracaoControlador
     public List<ConfiguracaoMotor> Motores { get; set; } = new();
 
     public List<ConfiguracaoProduto> Produtos { get; set; } = new();
+
+    /// <summary>The positional motor's parameters, one entry per section and product.</summary>
+    public List<ParametrosMotorPosicional> MotoresPosicionais { get; set; } = new();
 }
 
 public class ConfiguracaoMotor

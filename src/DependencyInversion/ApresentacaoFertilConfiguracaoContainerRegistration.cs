@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Solribex.Infraestrutura.Dependency;
-// issues 4-6: using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloConfiguracaoControladorFertil;
+using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloConfiguracaoControladorFertil;
 // issues 7-12: using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.DependencyInversion;
@@ -22,7 +22,7 @@ public class ApresentacaoFertilConfiguracaoContainerRegistration: ImmutableConta
     private static IEnumerable<ContainerRegistration> GetRegistrations()
     {
         // issue 4: yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorHidraulico>();
-        // issue 5: yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorEletrico>();
+        yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorEletrico>();
         // issue 6: yield return CreateTransient<ApresentacaoConfiguracaoSensorDeProfundidade>();
         yield return CreateTransient<ApresentacaoConfiguracaoControlaodor>();
         // issue 9: yield return CreateTransient<ApresentacaoTesteCalibracao>();

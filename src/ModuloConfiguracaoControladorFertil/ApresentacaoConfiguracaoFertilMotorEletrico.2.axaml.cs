@@ -3,6 +3,7 @@ using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
 using Avalonia.Controls.Templates;
 using Avalonia.Data;
+using Avalonia.Input;
 using Avalonia.Input.TextInput;
 using Avalonia.Layout;
 using Avalonia.Markup.Xaml;
@@ -18,24 +19,14 @@ using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil.Resources;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
 using Solribex.Apresentacao.Avalonia.Buttons;
-using Solribex.Apresentacao.Avalonia.Buttons.ButtonStyles;
 using Solribex.Apresentacao.Avalonia.Headers;
 using Solribex.Apresentacao.Avalonia.Inputs;
 using Solribex.Apresentacao.Avalonia.Inputs.TextBoxTypes;
 using Solribex.Apresentacao.Avalonia.Inputs.TextBoxTypes.NumericNullTextBoxes;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
-using VApresentacaoMessaging;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Solribex.Infraestrutura.Dependency;
-using Solribex.Maquina.Embarcado.Componentes.Mensagens.Luvarotativa.Obtencao.Parametros;
-using Solribex.Maquina.Mensagens.ModuloControlador.Apresentacao;
-using Solribex.Maquina.Embarcado.Componentes.Mensagens.Luvarotativa.Atualizacao.Parametros;
-using Solribex.Maquina.Mensagens.ModuloControlador.Dados;
-using Solribex.Mathematics.Model.Culture;
 using Avalonia.Interactivity;
-using Solribex.Infraestrutura.ModeloApresentacao.Infraestrutura.Monitorar;
-using Solribex.Maquina.Controladores.Apresentacao.Commons;
-using Solribex.Infraestrutura.ModeloApresentacao.Infraestrutura.Universais.Commons;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloConfiguracaoControladorFertil
 {
@@ -50,10 +41,8 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
         /// </summary>
         private const string CaminhoAssets = "avares://Solribex.Maquina.Controladores.Apresentacao.Fertil.Aplicativo/Assets/";
 
-        public ApresentacaoConfiguracaoFertilMotorEletrico()
-        {
-            InitializeComponent();
-        }
+        /// <summary>The save popup, as a named control in markup would be kept.</summary>
+        private DialogHost SalvarPopUp = null!;
 
         /// <summary>
         /// The order matters: styles and the "PopUpSalvar" resource must exist before the controls
@@ -214,7 +203,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
             avisoDesconectado.Child = textosAviso;
             grade.Children.Add(avisoDesconectado);
 
-            var salvarPopUp = new DialogHost
+            var salvarPopUp = SalvarPopUp = new DialogHost
             {
                 Background = new ImmutableSolidColorBrush(0x00FFFFFFu),
                 ZIndex = 2,

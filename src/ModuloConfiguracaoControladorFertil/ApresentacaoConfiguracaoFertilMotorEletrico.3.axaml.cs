@@ -12,7 +12,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
 {
     public partial class ApresentacaoConfiguracaoFertilMotorEletrico
     {
-        private IDataTemplate CriarTemplateConfiguracaoSalva()
+        private IDataTemplate CriarTemplatePopUpSalvar()
         {
             // The match always returns true, so this template accepts any content. The builder
             // runs each time the template is applied, and each run creates new controls.
@@ -65,6 +65,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
                 if (salvarPopUp != null)
                     botaoFechar[!Button.CommandProperty] = salvarPopUp[!DialogHost.CloseDialogCommandProperty];
 
+                botaoFechar.Click += FecharPopUp_OnClick;
                 painel.Children.Add(botaoFechar);
 
                 // The size is fixed at 860 × 257, so it does not adjust to the length of the
