@@ -34,6 +34,9 @@ public class ConfiguracaoControlador
     public List<ConfiguracaoProduto> Produtos { get; set; } = new();
 
     public ConfiguracaoSensorDeProfundidade SensorDeProfundidade { get; set; } = new();
+
+    /// <summary>The positional motor's parameters, one entry per section and product.</summary>
+    public List<ParametrosMotorPosicional> MotoresPosicionais { get; set; } = new();
 }
 
 public class ConfiguracaoMotor

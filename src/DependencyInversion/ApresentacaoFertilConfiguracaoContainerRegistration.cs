@@ -22,7 +22,7 @@ public class ApresentacaoFertilConfiguracaoContainerRegistration: ImmutableConta
     private static IEnumerable<ContainerRegistration> GetRegistrations()
     {
         yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorHidraulico>();
-        // issue 5: yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorEletrico>();
+        yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorEletrico>();
         yield return CreateTransient<ApresentacaoConfiguracaoSensorDeProfundidade>();
         yield return CreateTransient<ApresentacaoConfiguracaoControlaodor>();
         // issue 9: yield return CreateTransient<ApresentacaoTesteCalibracao>();
