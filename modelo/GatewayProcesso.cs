@@ -11,4 +11,7 @@ public class GatewayProcesso
     public static GatewayProcesso Instancia { get; } = new();
 
     public IControladorFertil Controlador { get; set; }
+
+    /// <summary>The process waits, idle, for the operator's next step (a new test readied).</summary>
+    public bool Standby { get; set; }
 }

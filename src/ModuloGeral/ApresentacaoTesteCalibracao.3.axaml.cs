@@ -29,13 +29,6 @@ public partial class ApresentacaoTesteCalibracao : UserControl<ModeloApresentaca
     /// </summary>
     private const string NomePopupTeste = "IniciarTestePopup";
 
-    private void IniciarTest_OnTapped(object? sender, TappedEventArgs e)
-    {
-        // Before a model is attached, the tap only closes the popup and changes nothing.
-        if (Model != null)
-            Model.CalibrarTesteVazio = !Model.CalibrarTesteVazio;
-    }
-
     private IDataTemplate CriarTemplateTesteCalibracao()
     {
         // The template accepts any data item and builds new content each time it is applied, so no
@@ -101,11 +94,10 @@ public partial class ApresentacaoTesteCalibracao : UserControl<ModeloApresentaca
             VTextVerticalAlignment = VerticalAlignment.Center,
             Width = 350
         };
-        // It uses the same close command as the "no" button, and the toggle is added below.
+        // It uses the same close command as the "no" button, and the start is added below.
         botaoCalibrar.Bind(Button.CommandProperty, CriarBindingFecharPopup());
         // Both the closing command and this handler react to the tap, so the popup closes and the
-        // test flag is switched. Because the flag is flipped, not set, tapping while the test is
-        // already on switches it off.
+        // test starts.
         botaoCalibrar.AddHandler(InputElement.TappedEvent, IniciarTest_OnTapped,
             RoutingStrategies.Direct | RoutingStrategies.Bubble);
 

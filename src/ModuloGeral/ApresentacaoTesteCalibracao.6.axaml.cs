@@ -13,7 +13,7 @@ using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral
 {
-	public partial class ApresentacaoTesteCalibracao : UserControl<ModeloApresentacaoTesteCalibracao, IdentidadeTipoControlador>
+	public partial class ApresentacaoTesteCalibracao : UserControl<ModeloApresentacaoTesteCalibracao, IdentidadeTipoControlador, Void>
 	{
 		/// <summary>
 		/// Builds the reset confirmation panel in code: title, explanatory text, then the "no" and

@@ -6,6 +6,7 @@ using Avalonia.Markup.Xaml;
 using Avalonia.Media;
 using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
+using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
 
@@ -22,6 +23,8 @@ public partial class ApresentacaoTesteCalibracao:UserControl<ModeloApresentacaoT
     public ApresentacaoTesteCalibracao()
     {
         InitializeComponent();
+        IniciarTestePopup.DialogContentTemplate = CriarTemplateTesteCalibracao();
+        ZerarTeste.DialogContent = CriarConteudoZerarTeste();
     }
 
     /// <inheritdoc />
@@ -78,6 +81,9 @@ public partial class ApresentacaoTesteCalibracao:UserControl<ModeloApresentacaoT
     private void NovoTesteClick(object sender, RoutedEventArgs e)
     {
         ModeloApresentacao.ComandoNovoTeste.Execute(null);
+        // Handler is wired only to the "Yes" button; its Command also closes the dialog, so this
+        // runs alongside the close while the "No" button closes without setting Standby.
+        GatewayProcesso.Instancia.Standby = true;
     }
 
     private void ZerarTesteClick(object sender, RoutedEventArgs e)

@@ -7,6 +7,7 @@ using Avalonia.Controls;
 using Avalonia.Controls.Templates;
 using Avalonia.Layout;
 using Avalonia.Media;
+using Avalonia.Threading;
 using CommunityToolkit.Mvvm.Input;
 
 namespace Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
@@ -94,8 +95,16 @@ public class DialogHost : Panel
         DialogClosing?.Invoke(this, new DialogClosingEventArgs());
         IsDialogOpen = false;
         IsVisible = false;
-        // Lets a dialog content that is a control be shown again on the next opening.
-        _apresentador!.Content = null;
-        Children.Clear();
+        // Lets a dialog content that is a control be shown again on the next opening. It leaves once
+        // the input that closed the dialog is done, so that input still reaches it (a tap that
+        // follows the click which closed it).
+        Dispatcher.UIThread.Post(() =>
+        {
+            if (!IsDialogOpen)
+            {
+                _apresentador!.Content = null;
+                Children.Clear();
+            }
+        });
     }
 }

@@ -1,0 +1,119 @@
+using System.Linq;
+using Avalonia.Controls;
+using Avalonia.Headless.XUnit;
+using Avalonia.VisualTree;
+using Solribex.Apresentacao.Avalonia.Buttons;
+using Solribex.Apresentacao.Avalonia.Inputs;
+using Solribex.Apresentacao.Avalonia.Inputs.TextBoxTypes;
+using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
+using Solribex.Apresentacao.Avalonia.ProgressBars;
+using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral;
+using Solribex.Maquina.Controladores.ModeloAplicacao;
+using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
+using Solribex.Maquina.Controladores.Simulado;
+using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
+using Xunit;
+
+namespace Solribex.Maquina.Controladores.Fertil.Tests;
+
+public class TesteCalibracaoTests
+{
+    private static readonly IdentidadeTipoControlador Controlador1 = new(1);
+
+    private static void Responder(Tela tela, string popUp, string botao) =>
+        tela.Clicar(tela.Achar<DialogHost>(popUp).GetVisualDescendants().OfType<VButton>().First(b => b.VText == botao));
+
+    private static void Iniciar(Tela tela, string resposta)
+    {
+        tela.Clicar(tela.Achar<VButton>("IniciarButton"));
+        Responder(tela, "PerigoPopUp", "Estou ciente");
+        Assert.False(tela.Achar<VButton>("IniciarButton").IsEffectivelyEnabled);
+        Responder(tela, "IniciarTestePopup", resposta);
+    }
+
+    private static void Registrar(Tela tela, string peso)
+    {
+        tela.Digitar(tela.Achar<TextBoxProperties>("TextBoxPesoColetado"), peso);
+        tela.Clicar(tela.Achar<VButton>("NovoButton"));
+        Responder(tela, "NovoTeste", "Sim");
+    }
+
+    private static string Texto(Tela tela, string nome) => tela.Achar<TextBlock>(nome).Text!;
+
+    [AvaloniaFact]
+    public void CalibraPorPesoESalvaAMediaPorVoltaDoProdutoEMotorEscolhidos()
+    {
+        var tela = Tela.Abrir<ApresentacaoTesteCalibracao>();
+        tela.Achar<VComboBox>("ComboProduto").SelectedIndex = 1;
+        tela.Achar<VComboBox>("ComboMotor").SelectedIndex = 1;
+        Assert.Equal(0.45f.ToString("F3"), Texto(tela, "CalibracaoAtual"));
+
+        Iniciar(tela, "Calibrar");
+        Assert.Equal(30f, tela.Controlador.LerMotor(Controlador1, 1).RotacaoComandada);
+        tela.Avancar(20);
+        var barra = tela.Achar<VProgressBar>("ProgressBar");
+        Assert.InRange(barra.Value, 1d, 19d);
+        tela.Avancar(30);
+        Assert.False(tela.Controlador.LerMotor(Controlador1, 1).Ligado);
+        Assert.Equal(20d, barra.Value);
+
+        Registrar(tela, "9");
+        Assert.True(GatewayProcesso.Instancia.Standby);
+        Registrar(tela, "10");
+        Assert.Equal("2", Texto(tela, "QuantidadeDeTestes"));
+        Assert.Equal(9.5f.ToString("F2"), Texto(tela, "MediaColetada"));
+        tela.Clicar(tela.Achar<VButton>("SalvarButton"));
+        Responder(tela, "SalvarTeste", "Salvar");
+        Assert.Equal(new[] { 0.45f, 9.5f / 20 }, tela.Controlador.LerConfiguracao(Controlador1).Produtos[1].CalibracaoPorMotor);
+
+        var reaberta = tela.Reabrir<ApresentacaoTesteCalibracao>();
+        reaberta.Achar<VComboBox>("ComboProduto").SelectedIndex = 1;
+        reaberta.Achar<VComboBox>("ComboMotor").SelectedIndex = 1;
+        Assert.Equal(0.475f.ToString("F3"), Texto(reaberta, "CalibracaoAtual"));
+    }
+
+    [AvaloniaFact]
+    public void NaoNaoIniciaPararParaPesoVazioNaoContaEZerarApaga()
+    {
+        var tela = Tela.Abrir<ApresentacaoTesteCalibracao>();
+        Iniciar(tela, "Não");
+        tela.Avancar(1);
+        Assert.False(tela.Controlador.LerMotor(Controlador1, 0).Ligado);
+
+        Iniciar(tela, "Calibrar");
+        tela.Avancar(3);
+        tela.Clicar(tela.Achar<VButton>("PararButton"));
+        var motor = tela.Controlador.LerMotor(Controlador1, 0);
+        Assert.False(motor.Ligado);
+        Assert.InRange(motor.Voltas, 0.1f, 19f);
+
+        Registrar(tela, "");
+        Assert.Equal("0", Texto(tela, "QuantidadeDeTestes"));
+        Registrar(tela, "4");
+        Assert.Equal("1", Texto(tela, "QuantidadeDeTestes"));
+        tela.Clicar(tela.Achar<VButton>("ZerarButton"));
+        Responder(tela, "ZerarTeste", "Sim");
+        Assert.Equal("0", Texto(tela, "QuantidadeDeTestes"));
+    }
+
+    [AvaloniaFact]
+    public void NovaCalibracaoEAMediaColetadaSobreOsGirosConfigurados()
+    {
+        var controlador = new ControladorFertilSimulado(System.IO.Path.GetTempFileName() + ".json");
+        var configuracao = controlador.LerConfiguracao(Controlador1);
+        configuracao.GirosNoTesteDoMotor = 25;
+        controlador.GravarConfiguracao(Controlador1, configuracao);
+        GatewayProcesso.Instancia.Controlador = controlador;
+        var modelo = new ModeloApresentacaoTesteCalibracao();
+        modelo.Inicializar(Controlador1);
+        modelo.MotorSelecionado = 1;
+        foreach (var peso in new float?[] { 6f, null, 7f })
+        {
+            modelo.PesoColetado = peso;
+            modelo.ComandoNovoTeste.Execute(null);
+        }
+
+        modelo.ComandoSalvarNovaCalibracao.Execute(null);
+        Assert.Equal(new[] { 0.3f, 6.5f / 25 }, controlador.LerConfiguracao(Controlador1).Produtos[0].CalibracaoPorMotor);
+    }
+}
