@@ -26,7 +26,7 @@ public class ApresentacaoFertilConfiguracaoContainerRegistration: ImmutableConta
         // issue 6: yield return CreateTransient<ApresentacaoConfiguracaoSensorDeProfundidade>();
         yield return CreateTransient<ApresentacaoConfiguracaoControlaodor>();
         yield return CreateTransient<ApresentacaoTesteCalibracao>();
-        // issue 10: yield return CreateTransient<ApresentacaoTabelaCalibracao>();
+        yield return CreateTransient<ApresentacaoTabelaCalibracao>();
         // issue 7: yield return CreateTransient<ApresentacaoTesteRpmMaximo>();
         // issue 11: yield return CreateTransient<ApresentacaoTesteVolume>();
         // issue 12: yield return CreateTransient<ApresentacaoVelocidadeSimulada>();
