@@ -25,8 +25,8 @@ public class ApresentacaoFertilConfiguracaoContainerRegistration: ImmutableConta
         yield return CreateTransient<ApresentacaoConfiguracaoFertilMotorEletrico>();
         yield return CreateTransient<ApresentacaoConfiguracaoSensorDeProfundidade>();
         yield return CreateTransient<ApresentacaoConfiguracaoControlaodor>();
-        // issue 9: yield return CreateTransient<ApresentacaoTesteCalibracao>();
-        // issue 10: yield return CreateTransient<ApresentacaoTabelaCalibracao>();
+        yield return CreateTransient<ApresentacaoTesteCalibracao>();
+        yield return CreateTransient<ApresentacaoTabelaCalibracao>();
         // issue 7: yield return CreateTransient<ApresentacaoTesteRpmMaximo>();
         // issue 11: yield return CreateTransient<ApresentacaoTesteVolume>();
         // issue 12: yield return CreateTransient<ApresentacaoVelocidadeSimulada>();
