@@ -34,4 +34,17 @@ public partial class ApresentacaoTesteRpmMinimo : Solribex.Apresentacao.Avalonia
             }
         );
     }
+
+    // The minimum-RPM test runs while the screen is shown, and stops when it is left.
+    protected override void OnLoaded(Avalonia.Interactivity.RoutedEventArgs e)
+    {
+        base.OnLoaded(e);
+        ModeloData.IniciarTeste();
+    }
+
+    protected override void OnUnloaded(Avalonia.Interactivity.RoutedEventArgs e)
+    {
+        base.OnUnloaded(e);
+        ModeloData.PararTeste();
+    }
 }
