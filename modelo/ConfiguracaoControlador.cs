@@ -54,6 +54,9 @@ public class ConfiguracaoProduto
 
     /// <summary>Kilograms one turn of each motor delivers, by motor.</summary>
     public List<float> CalibracaoPorMotor { get; set; } = new();
+
+    /// <summary>The highest rotation each motor reached in a maximum-RPM test, in RPM, by motor.</summary>
+    public List<float> RpmMaximoPorMotor { get; set; } = new();
 }
 
 /// <summary>

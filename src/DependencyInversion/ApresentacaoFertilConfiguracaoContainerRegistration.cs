@@ -27,7 +27,7 @@ public class ApresentacaoFertilConfiguracaoContainerRegistration: ImmutableConta
         yield return CreateTransient<ApresentacaoConfiguracaoControlaodor>();
         // issue 9: yield return CreateTransient<ApresentacaoTesteCalibracao>();
         // issue 10: yield return CreateTransient<ApresentacaoTabelaCalibracao>();
-        // issue 7: yield return CreateTransient<ApresentacaoTesteRpmMaximo>();
+        yield return CreateTransient<ApresentacaoTesteRpmMaximo>();
         yield return CreateTransient<ApresentacaoTesteRpmMinimo>();
         // issue 11: yield return CreateTransient<ApresentacaoTesteVolume>();
         // issue 12: yield return CreateTransient<ApresentacaoVelocidadeSimulada>();

@@ -7,7 +7,6 @@ using Avalonia.Markup.Xaml;
 using Avalonia.Media;
 using Avalonia.Media.Immutable;
 using Solribex.Apresentacao.Avalonia.Buttons;
-using Solribex.Apresentacao.Avalonia.Buttons.Modelos;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Apresentacao.Avalonia.Preview.Attributes;
@@ -22,28 +21,8 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
 /// </summary>
 [Preview(CommunicationKey = "GeralFertilControllerModule30")]
 public partial class ApresentacaoTesteRpmMaximo
-    : UserControl<ModeloApresentacaoTesteRpmMaximo, IdentidadeTipoControlador>
+    : UserControl<ModeloApresentacaoTesteRpmMaximo, IdentidadeTipoControlador, Void>
 {
-    /// <inheritdoc />
-    public ApresentacaoTesteRpmMaximo()
-    {
-        // Loads the markup that declares PerigoPopUp, which CriarConteudoPerigo and the click
-        // handler both rely on.
-        AvaloniaXamlLoader.Load(this);
-    }
-    
-    /// <summary>
-    /// Abertura de diálogo com mensagem de Atenção.
-    /// </summary>
-    /// <param name="sender">Botão que disparou o evento.</param>
-    /// <param name="e">Argumentos de evento.</param>
-    public void AbrirPopUpAtencao_Click(object? sender, RoutedEventArgs e)
-    {
-        // Opens the attention message in the same dialog host that the close button shuts, so it
-        // appears after the danger dialog.
-        PerigoPopUp.OpenSimpleDialog(StringsFertil.PopupPerigoMensagens);
-    }
-
     /// <summary>
     /// Criação do conteúdo do diálogo de Perigo.
     /// </summary>

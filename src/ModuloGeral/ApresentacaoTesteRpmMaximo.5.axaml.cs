@@ -11,10 +11,7 @@ using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
-using Solribex.Framework.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil.Resources;
-using Solribex.Maquina.Mensagens.ModuloControlador.ComandosControlador.Apresentacao;
-using Solribex.Maquina.Mensagens.ModuloControlador.EventosTemporais.Apresentacao;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral;
 
@@ -77,7 +74,9 @@ public partial class ApresentacaoTesteRpmMaximo : UserControl<ModeloApresentacao
         };
         // The binding resolves by ElementName, so a dialog element named "IniciarTestePopup" must
         // be reachable in this control's name scope. If it is not, No leaves the dialog open.
-        botaoNao.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = NomeDialogo });
+        // A binding made in code finds names only in the name scope it is given.
+        var escopo = new System.WeakReference<INameScope>(NameScope.GetNameScope(this)!);
+        botaoNao.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = NomeDialogo, NameScope = escopo });
 
         var botaoSim = new VButton
         {
@@ -93,7 +92,7 @@ public partial class ApresentacaoTesteRpmMaximo : UserControl<ModeloApresentacao
             VTextVerticalAlignment = VerticalAlignment.Center,
             Width = 350
         };
-        botaoSim.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = NomeDialogo });
+        botaoSim.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = NomeDialogo, NameScope = escopo });
         // Yes also binds to CloseDialogCommand, so closing and starting the test are separate
         // actions; the tap handler adds the start on top of the close. Listening with Direct and
         // Bubble lets the handler run whether the tap is raised on the button itself or bubbles up

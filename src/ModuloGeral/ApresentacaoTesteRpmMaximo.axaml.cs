@@ -15,6 +15,9 @@ public partial class ApresentacaoTesteRpmMaximo : UserControl<ModeloApresentacao
     public ApresentacaoTesteRpmMaximo()
     {
         InitializeComponent();
+        // The danger and start popups are built in code; the save popup's content is in the XAML.
+        PerigoPopUp.DialogContent = CriarConteudoPerigo();
+        IniciarTestePopup.DialogContent = CriarConteudoIniciarTestePopup();
     }
 
     protected override void OnLoaded(RoutedEventArgs e)

@@ -7,6 +7,7 @@ using Avalonia.Controls;
 using Avalonia.Controls.Templates;
 using Avalonia.Layout;
 using Avalonia.Media;
+using Avalonia.Threading;
 using CommunityToolkit.Mvvm.Input;
 
 namespace Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
@@ -66,6 +67,7 @@ public class DialogHost : Panel
         {
             return;
         }
+        Esvaziar();
         // The template builds new controls on every opening; DialogContent, when it is a control
         // and no template is given, is shown itself.
         var dialogo = DialogContentTemplate?.Build(DialogContent) ?? DialogContent as Control;
@@ -94,8 +96,24 @@ public class DialogHost : Panel
         DialogClosing?.Invoke(this, new DialogClosingEventArgs());
         IsDialogOpen = false;
         IsVisible = false;
-        // Lets a dialog content that is a control be shown again on the next opening.
-        _apresentador!.Content = null;
+        // The dialog leaves the tree once the input that closed it is handled, as a closing dialog
+        // stays until its close ends: a tap on the button that closed it still reaches the button.
+        Dispatcher.UIThread.Post(() =>
+        {
+            if (!IsDialogOpen)
+            {
+                Esvaziar();
+            }
+        });
+    }
+
+    /// <summary>Lets a dialog content that is a control be shown again on the next opening.</summary>
+    private void Esvaziar()
+    {
+        if (_apresentador != null)
+        {
+            _apresentador.Content = null;
+        }
         Children.Clear();
     }
 }
