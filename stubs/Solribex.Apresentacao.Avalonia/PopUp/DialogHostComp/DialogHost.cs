@@ -67,6 +67,7 @@ public class DialogHost : Panel
         {
             return;
         }
+        Esvaziar();
         // The template builds new controls on every opening; DialogContent, when it is a control
         // and no template is given, is shown itself.
         var dialogo = DialogContentTemplate?.Build(DialogContent) ?? DialogContent as Control;
@@ -95,16 +96,24 @@ public class DialogHost : Panel
         DialogClosing?.Invoke(this, new DialogClosingEventArgs());
         IsDialogOpen = false;
         IsVisible = false;
-        // Lets a dialog content that is a control be shown again on the next opening. It leaves once
-        // the input that closed the dialog is done, so that input still reaches it (a tap that
-        // follows the click which closed it).
+        // The dialog leaves the tree once the input that closed it is handled, as a closing dialog
+        // stays until its close ends: a tap on the button that closed it still reaches the button.
         Dispatcher.UIThread.Post(() =>
         {
             if (!IsDialogOpen)
             {
-                _apresentador!.Content = null;
-                Children.Clear();
+                Esvaziar();
             }
         });
+    }
+
+    /// <summary>Lets a dialog content that is a control be shown again on the next opening.</summary>
+    private void Esvaziar()
+    {
+        if (_apresentador != null)
+        {
+            _apresentador.Content = null;
+        }
+        Children.Clear();
     }
 }
