@@ -32,6 +32,12 @@ public class ConfiguracaoControlador
     public List<ConfiguracaoMotor> Motores { get; set; } = new();
 
     public List<ConfiguracaoProduto> Produtos { get; set; } = new();
+
+    /// <summary>The three doses the operator picks from at work, in kg/ha.</summary>
+    public ConfiguracaoDoses Doses { get; set; } = new();
+
+    /// <summary>What the tank holds when full, in kg; the factory value is 500.</summary>
+    public float CapacidadeTanque { get; set; } = 500f;
 }
 
 public class ConfiguracaoMotor

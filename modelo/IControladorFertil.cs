@@ -31,4 +31,10 @@ public interface IControladorFertil
     void PararMotor(IdentidadeTipoControlador controlador, int motor);
 
     EstadoMotor LerMotor(IdentidadeTipoControlador controlador, int motor);
+
+    /// <summary>Sets the simulated speed and the sections' on/off states the controller works with.</summary>
+    void AlterarVelocidadeSimulada(IdentidadeTipoControlador controlador, ComandoVelocidadeSimulada comando);
+
+    /// <summary>The simulated speed and section states last set (speed 0 and no states before any).</summary>
+    ComandoVelocidadeSimulada LerVelocidadeSimulada(IdentidadeTipoControlador controlador);
 }

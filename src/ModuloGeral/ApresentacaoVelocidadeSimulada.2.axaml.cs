@@ -1,5 +1,6 @@
 using Avalonia;
 using Avalonia.Controls;
+using Avalonia.Controls.Templates;
 using Avalonia.Data;
 using Avalonia.Interactivity;
 using Avalonia.Layout;
@@ -17,21 +18,135 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
 
 public partial class ApresentacaoVelocidadeSimulada : UserControl<
   ModeloApresentacaoVelocidadeSimulada,
-  IdentidadeTipoControlador>
+  IdentidadeTipoControlador, Void>
 {
-  public ApresentacaoVelocidadeSimulada()
-  {
-    InitializeComponent();
-  }
-  
+  /// <summary>How many section buttons the row holds.</summary>
+  private const int SecoesVisiveis = 14;
+
   /// <summary>
-  /// Order matters: the current simulated value must be copied into the upper speed before a new
-  /// random value replaces it, or the old value is lost.
+  /// The simulated speed between its - and + buttons, under it the row of sections, one status
+  /// button each, and Voltar at the bottom left.
   /// </summary>
-  private void Button_OnClick(object sender, RoutedEventArgs e)
+  private void InitializeComponent()
   {
-    _VelocidadeSuperior.Data = _VelocidadeSimulada.Data;
-    _VelocidadeSimulada.GerarValorAleatorio();
+    // A resource under the same key as on the work screen; this view shows no deviation to colour.
+    Resources["ConvertFloatToColor"] = CriarConversorCor();
+
+    var grade = new Grid
+    {
+      Background = new ImmutableSolidColorBrush(0xFF040404u),
+      Height = 800d,
+      Width = 1280d
+    };
+
+    var conteudo = new StackPanel
+    {
+      HorizontalAlignment = HorizontalAlignment.Center,
+      Margin = new Thickness(0d, 120d, 0d, 0d),
+      Spacing = 80d,
+      VerticalAlignment = VerticalAlignment.Top
+    };
+
+    var velocidade = new StackPanel
+    {
+      HorizontalAlignment = HorizontalAlignment.Center,
+      Orientation = Orientation.Horizontal,
+      Spacing = 64d
+    };
+    velocidade.Children.Add(CriarBotaoVelocidade("-", "-1"));
+    var trator = new StackPanel { Width = 260d };
+    trator.Children.Add(new PathIcon
+    {
+      Data = CriarIconeTrator(),
+      Foreground = new ImmutableSolidColorBrush(0xFF5DE4FFu),
+      Height = 120d,
+      Width = 120d
+    });
+    var textoVelocidade = new TextBlock
+    {
+      FontSize = 48d,
+      FontWeight = FontWeight.SemiBold,
+      Foreground = new ImmutableSolidColorBrush(0xFFFFFFFFu),
+      HorizontalAlignment = HorizontalAlignment.Center
+    };
+    textoVelocidade.Bind(TextBlock.TextProperty, new Binding("VelocidadeSimulada") { StringFormat = "{0:F0} km/h" });
+    trator.Children.Add(textoVelocidade);
+    velocidade.Children.Add(trator);
+    velocidade.Children.Add(CriarBotaoVelocidade("+", "1"));
+    conteudo.Children.Add(velocidade);
+
+    var secoes = new StackPanel
+    {
+      HorizontalAlignment = HorizontalAlignment.Center,
+      Orientation = Orientation.Horizontal,
+      Spacing = 20d
+    };
+    secoes.Children.Add(new PathIcon
+    {
+      Data = CriarIconeAlternar(),
+      Foreground = new ImmutableSolidColorBrush(0xFF9DFDFFu),
+      Height = 70d,
+      Width = 70d
+    });
+    var botoesSecoes = new ItemsControl
+    {
+      ItemsPanel = new FuncTemplate<Panel?>(CriarPainelItens),
+      ItemTemplate = new FuncDataTemplate<Utils.SecoesSimulacao>((_, _) => CriarBotaoStatus())
+    };
+    botoesSecoes.Bind(ItemsControl.ItemsSourceProperty, new Binding("Secoes")
+    {
+      Converter = CriarConversorItens(),
+      ConverterParameter = SecoesVisiveis
+    });
+    secoes.Children.Add(botoesSecoes);
+    conteudo.Children.Add(secoes);
+    grade.Children.Add(conteudo);
+
+    var botaoVoltar = new VButton
+    {
+      Height = 72d,
+      HorizontalAlignment = HorizontalAlignment.Left,
+      Margin = new Thickness(48d, 0d, 0d, 48d),
+      VBorderThickness = new Thickness(2d),
+      VCornerRadius = new CornerRadius(100d),
+      VFontSize = 32d,
+      VFontWeight = FontWeight.SemiBold,
+      VNormalBackground = new ImmutableSolidColorBrush(0x00FFFFFFu),
+      VNormalBorderBrush = new ImmutableSolidColorBrush(0xFF43B6DBu),
+      VNormalForeground = new ImmutableSolidColorBrush(0xFF43B6DBu),
+      VPressedBackground = new ImmutableSolidColorBrush(0xFF43B6DBu),
+      VPressedForeground = new ImmutableSolidColorBrush(0xFF000000u),
+      VText = Assets.LanguageResourcesControladorFertil.Voltar,
+      VerticalAlignment = VerticalAlignment.Bottom,
+      Width = 172d
+    };
+    botaoVoltar.Bind(Button.CommandProperty, new Binding("VoltarCommand"));
+    grade.Children.Add(botaoVoltar);
+
+    Content = new Viewbox { Child = grade };
+  }
+
+  /// <summary>A round - or + button; the step goes to the model as its command's parameter.</summary>
+  private static VButton CriarBotaoVelocidade(string texto, string passo)
+  {
+    var botao = new VButton
+    {
+      CommandParameter = passo,
+      Height = 90d,
+      VCornerRadius = new CornerRadius(100d),
+      VFontSize = 56d,
+      VFontWeight = FontWeight.SemiBold,
+      VNormalBackground = new ImmutableSolidColorBrush(0xFF5DE4FFu),
+      VNormalForeground = new ImmutableSolidColorBrush(0xFF000000u),
+      VPressedBackground = new ImmutableSolidColorBrush(0xFF43B6DBu),
+      VPressedForeground = new ImmutableSolidColorBrush(0xFF000000u),
+      VText = texto,
+      VTextMargin = new Thickness(0d, 0d, 0d, 12d),
+      VerticalAlignment = VerticalAlignment.Center,
+      Width = 90d
+    };
+    botao.Bind(Button.CommandProperty, new Binding("AlterarVelocidadeCommand"));
+    return botao;
   }
 
   /// <summary>

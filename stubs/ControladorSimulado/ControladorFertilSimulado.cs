@@ -163,4 +163,14 @@ public class ControladorFertilSimulado : IControladorFertil
             VoltasAlvo = null;
         }
     }
+
+    /// <summary>The simulated speed and section states last set, by controller address; the device
+    /// holds them while it runs.</summary>
+    private readonly Dictionary<byte, ComandoVelocidadeSimulada> _velocidadesSimuladas = new();
+
+    public void AlterarVelocidadeSimulada(IdentidadeTipoControlador controlador, ComandoVelocidadeSimulada comando) =>
+        _velocidadesSimuladas[controlador.Endereco] = comando with { Secoes = comando.Secoes.ToList() };
+
+    public ComandoVelocidadeSimulada LerVelocidadeSimulada(IdentidadeTipoControlador controlador) =>
+        _velocidadesSimuladas.TryGetValue(controlador.Endereco, out var comando) ? comando : new ComandoVelocidadeSimulada(0f, new List<bool>());
 }

@@ -25,10 +25,10 @@ public sealed class Tela
     public static AppBuilder BuildAvaloniaApp() =>
         AppBuilder.Configure<Program.App>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
 
-    private Tela(string arquivo, Type tela)
+    private Tela(string arquivo, Type tela, ControladorFertilSimulado? controlador = null)
     {
         Arquivo = arquivo;
-        Controlador = new ControladorFertilSimulado(arquivo);
+        Controlador = controlador ?? new ControladorFertilSimulado(arquivo);
         GatewayProcesso.Instancia.Controlador = Controlador;
         Janela = Program.CriarJanela(tela);
         Janela.Closed += (_, _) => Fechada = true;
@@ -84,6 +84,9 @@ public sealed class Tela
         }
         Dispatcher.UIThread.RunJobs();
     }
+
+    /// <summary>Opens another screen over the same device, still running: what it holds in memory stays.</summary>
+    public Tela Seguir<T>() => new(Arquivo, typeof(T), Controlador);
 }
 
 public static class Caixas
