@@ -34,4 +34,10 @@ public interface IControladorFertil
 
     /// <summary>Reads the depth sensor's present angles.</summary>
     AngulosSensorDeProfundidade LerAngulosSensorDeProfundidade(IdentidadeTipoControlador controlador);
+
+    /// <summary>Sets the simulated speed and the sections' on/off states the controller works with.</summary>
+    void AlterarVelocidadeSimulada(IdentidadeTipoControlador controlador, ComandoVelocidadeSimulada comando);
+
+    /// <summary>The simulated speed and section states last set (speed 0 and no states before any).</summary>
+    ComandoVelocidadeSimulada LerVelocidadeSimulada(IdentidadeTipoControlador controlador);
 }

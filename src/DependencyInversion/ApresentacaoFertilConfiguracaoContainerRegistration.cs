@@ -30,7 +30,8 @@ public class ApresentacaoFertilConfiguracaoContainerRegistration: ImmutableConta
         yield return CreateTransient<ApresentacaoTesteRpmMaximo>();
         yield return CreateTransient<ApresentacaoTesteRpmMinimo>();
         // issue 11: yield return CreateTransient<ApresentacaoTesteVolume>();
-        // issue 12: yield return CreateTransient<ApresentacaoVelocidadeSimulada>();
+        yield return CreateTransient<ApresentacaoVelocidadeSimulada>();
+        yield return CreateTransient<ApresentacaoTrabalho>();
 
         yield return CreateTransient<ApresentacaoConfiguracaoDoAplicativo>();
     }
