@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Solribex.Infraestrutura.Dependency;
 // issues 4-6: using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloConfiguracaoControladorFertil;
-// issues 7-12: using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral;
+using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.DependencyInversion;
 
@@ -28,7 +28,7 @@ public class ApresentacaoFertilConfiguracaoContainerRegistration: ImmutableConta
         // issue 9: yield return CreateTransient<ApresentacaoTesteCalibracao>();
         // issue 10: yield return CreateTransient<ApresentacaoTabelaCalibracao>();
         // issue 7: yield return CreateTransient<ApresentacaoTesteRpmMaximo>();
-        // issue 11: yield return CreateTransient<ApresentacaoTesteVolume>();
+        yield return CreateTransient<ApresentacaoTesteVolume>();
         // issue 12: yield return CreateTransient<ApresentacaoVelocidadeSimulada>();
 
     }

@@ -19,12 +19,6 @@ public partial class ApresentacaoTesteVolume : UserControl<ModeloApresentacaoTes
     [Service<IIniciadoraInfraestruturaVisual>] private readonly IIniciadoraInfraestruturaVisual? _iniciadoraInfraestrutura = default;
     [Service<IRegistrador>] private readonly IRegistrador? _registrador = default;
 
-    public ApresentacaoTesteVolume()
-    {
-        // Loads the XAML-defined visual tree; it must run before any named control is touched.
-        InitializeComponent();
-    }
-
     /// <summary>
     /// IsValid always returns true, so this attribute tells the compiler both injected fields are
     /// non-null after any check on IsValid; nothing here enforces it.

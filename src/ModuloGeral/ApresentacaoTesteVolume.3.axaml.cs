@@ -1,6 +1,7 @@
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Documents;
+using Avalonia.Controls.Templates;
 using Avalonia.Data;
 using Avalonia.Markup.Xaml;
 using Avalonia.Media;
@@ -14,12 +15,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
 
 public partial class ApresentacaoTesteVolume : UserControl<ModeloApresentacaoTesteVolume, IdentidadeTipoControlador, Void>
 {
-    public ApresentacaoTesteVolume()
-    {
-        InitializeComponent();
-    }
-
-    private void AbrirPopUpAtencao_Click(object? sender, Avalonia.Interactivity.RoutedEventArgs e) => ProvedorControladoresApresentacao.HidraulicoConfig.AbrirDialogConfirmacaoVolumeMenoresQueDois();
+    private IDataTemplate CriarPopUpPerigo() => new FuncDataTemplate<object>((_, _) => CriarConteudoPopUpPerigo());
 
     private Control CriarConteudoPopUpPerigo()
     {
@@ -105,8 +101,8 @@ public partial class ApresentacaoTesteVolume : UserControl<ModeloApresentacaoTes
         botao.Click += AbrirPopUpAtencao_Click;
         // The button both runs its Click handler and executes CloseDialogCommand, resolved by name
         // from the element called "PerigoPopUp", so the danger box closes as the confirmation
-        // dialog for small volumes opens.
-        botao.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = "PerigoPopUp" });
+        // dialog opens.
+        botao.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = "PerigoPopUp", NameScope = new System.WeakReference<INameScope>(NameScope.GetNameScope(this)) });
         painel.Children.Add(botao);
 
         return borda;

@@ -20,7 +20,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
   /// </summary>
   public partial class ApresentacaoTesteVolume : UserControl<ModeloApresentacaoTesteVolume, IdentidadeTipoControlador, Void>
   {
-    private IDataTemplate CriarTemplateFinalizado()
+    private IDataTemplate CriarPopUpFinalizado()
     {
       // The factory ignores the data item and builds a new panel each time the template is
       // applied. This means no control instance is shared between dialog openings.
@@ -93,9 +93,9 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
       };
     }
 
-    private IDataTemplate CriarTemplateSeguinte()
+    private IDataTemplate CriarPopUpSalvarTeste()
     {
-      return new FuncDataTemplate<object>((_, _) => CriarConteudoSeguinte());
+      return new FuncDataTemplate<object>((_, _) => CriarConteudoSalvarTestePopUp());
     }
   }
 }

@@ -2,7 +2,9 @@ using System;
 
 using Avalonia;
 using Avalonia.Controls;
+using Avalonia.Controls.Documents;
 using Avalonia.Controls.Primitives;
+using Avalonia.Controls.Templates;
 using Avalonia.Data;
 using Avalonia.Input.TextInput;
 using Avalonia.Layout;
@@ -23,7 +25,6 @@ using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil.Resources;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
-using Solribex.Maquina.Mensagens.ModuloEmbarcado.Componentes;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral;
 
@@ -105,7 +106,7 @@ public partial class ApresentacaoTesteVolume : UserControl<ModeloApresentacaoTes
         colunaAtual.Children.Add(CriarMoldura(0, CriarPainelTitulo(CriarTitulo(StringsFertil.RPMATual, 190))));
         colunaAtual.Children.Add(CriarValor(new Binding("RpmAtual") { StringFormat = "{0:F0}" }));
         colunaAtual.Children.Add(CriarMoldura(32, CriarTitulo(StringsFertil.CalibracaoAtualKg, double.NaN)));
-        colunaAtual.Children.Add(CriarValor(new Binding("CalibracaoAtual") { StringFormat = "{0:F0}" }));
+        colunaAtual.Children.Add(CriarValor(new Binding("CalibracaoAtual") { StringFormat = "{0:F2}" }));
         painelPrincipal.Children.Add(colunaAtual);
 
         var colunaPeso = CriarColuna();
@@ -385,5 +386,104 @@ public partial class ApresentacaoTesteVolume : UserControl<ModeloApresentacaoTes
         // unique within this view.
         nomes.Register(nome, popUp);
         return popUp;
+    }
+
+    /// <summary>
+    /// The warning sign the danger popup shows on each side of its title.
+    /// </summary>
+    private static Geometry CriarWarning() => StreamGeometry.Parse("M934.633 383.191l-350.262-606.299c-26.051-45.147-71.453-71.453-123.801-71.453s-97.751 26.305-123.801 71.453l-350.262 606.299c-26.305 45.147-26.305 97.751 0 142.898s71.453 71.453 123.801 71.453h701.012c52.348 0 97.751-26.305 123.801-71.453 26.051-45.147 26.051-97.751 0-142.898v0zM454.148 288.406h115.697v347.646h-115.697v-347.646zM512 862.896c-40.754 0-73.734-32.98-73.734-73.734s32.98-73.734 73.734-73.734c40.754 0 73.734 32.98 73.734 73.734s-32.98 73.734-73.734 73.734z");
+
+    /// <summary>
+    /// The desired weight's icon is missing art: a blank placeholder.
+    /// </summary>
+    private static Geometry CriarIconePesoDesejado() => new StreamGeometry();
+
+    /// <summary>
+    /// The attention popup: Cancelar only closes it; Testar starts the test and closes it.
+    /// </summary>
+    private IDataTemplate CriarPopUpAtencaoVolume() => new FuncDataTemplate<object>((_, _) => CriarConteudoAtencaoVolume());
+
+    private Control CriarConteudoAtencaoVolume()
+    {
+        var titulo = new TextBlock
+        {
+            FontSize = 38,
+            FontWeight = FontWeight.Bold,
+            Foreground = new ImmutableSolidColorBrush(0xFFFFFFFF),
+            HorizontalAlignment = HorizontalAlignment.Center,
+            Margin = new Thickness(0, 0, 0, 24),
+            Inlines = new InlineCollection { new Run(StringsFertil.PopUpAtencaoVolumeTitle), " ", new Run("!") }
+        };
+
+        var texto = new TextBlock
+        {
+            FontSize = 32,
+            Foreground = new ImmutableSolidColorBrush(0xFFFFFFFF),
+            HorizontalAlignment = HorizontalAlignment.Center,
+            Margin = new Thickness(0, 0, 0, 36.5),
+            TextAlignment = TextAlignment.Center,
+            Inlines = new InlineCollection
+            {
+                new Run(StringsFertil.PopUpAtencaoVolumeText1),
+                new LineBreak(),
+                new Run(StringsFertil.PopUpAtencaoVolumeText2)
+            }
+        };
+
+        var botoes = new StackPanel
+        {
+            HorizontalAlignment = HorizontalAlignment.Center,
+            Margin = new Thickness(0, 10, 0, 0),
+            Orientation = Orientation.Horizontal
+        };
+        var cancelar = CriarBotaoAtencao(StringsFertil.PopUpAtencaoVolumeBotaoCancelar, 0xFFEFEFEF);
+        cancelar.Margin = new Thickness(0, 0, 32, 0);
+        botoes.Children.Add(cancelar);
+        var testar = CriarBotaoAtencao(StringsFertil.PopUpAtencaoVolumeBotaoTestar, 0xFF5DE4FF);
+        testar.Click += IniciarTesteVolume_Click;
+        botoes.Children.Add(testar);
+
+        var borda = new Border
+        {
+            Background = new ImmutableSolidColorBrush(0xFF101010),
+            CornerRadius = new CornerRadius(12),
+            Height = 329,
+            Width = 860,
+            ZIndex = 1,
+            Child = new StackPanel
+            {
+                VerticalAlignment = VerticalAlignment.Center,
+                Children = { titulo, texto, botoes }
+            }
+        };
+        Grid.SetRowSpan(borda, 4);
+        return borda;
+    }
+
+    /// <summary>
+    /// Both buttons close the popup through its CloseDialogCommand, found by name in this view.
+    /// </summary>
+    private VButton CriarBotaoAtencao(string texto, uint fundo)
+    {
+        var botao = new VButton
+        {
+            Height = 70,
+            VCornerRadius = new CornerRadius(8),
+            VFontSize = 32,
+            VNormalBackground = new ImmutableSolidColorBrush(fundo),
+            VNormalForeground = new ImmutableSolidColorBrush(0xFF000000),
+            VPressedBackground = new ImmutableSolidColorBrush(0xFF43B6DB),
+            VPressedForeground = new ImmutableSolidColorBrush(0xFF000000),
+            VText = texto,
+            VTextHorizontalAlignment = HorizontalAlignment.Center,
+            VTextVerticalAlignment = VerticalAlignment.Center,
+            Width = 350
+        };
+        botao.Bind(Button.CommandProperty, new Binding("CloseDialogCommand")
+        {
+            ElementName = "IniciarTestePopup",
+            NameScope = new WeakReference<INameScope>(NameScope.GetNameScope(this))
+        });
+        return botao;
     }
 }

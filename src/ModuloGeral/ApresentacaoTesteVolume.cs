@@ -73,7 +73,7 @@ public partial class ApresentacaoTesteVolume : UserControl<ModeloApresentacaoTes
     {
         if (loadXaml)
         {
-            global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
+            InitializeComponent();
         }
         var nameScope = this.FindNameScope();
         BarraStatus = nameScope?.Find<global::Solribex.Apresentacao.Avalonia.Headers.VHeader>("BarraStatus");
