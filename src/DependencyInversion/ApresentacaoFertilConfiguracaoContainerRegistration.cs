@@ -29,10 +29,10 @@ public class ApresentacaoFertilConfiguracaoContainerRegistration: ImmutableConta
         yield return CreateTransient<ApresentacaoTabelaCalibracao>();
         yield return CreateTransient<ApresentacaoTesteRpmMaximo>();
         yield return CreateTransient<ApresentacaoTesteRpmMinimo>();
-        // issue 11: yield return CreateTransient<ApresentacaoTesteVolume>();
+        yield return CreateTransient<ApresentacaoTesteVolume>();
         yield return CreateTransient<ApresentacaoVelocidadeSimulada>();
         yield return CreateTransient<ApresentacaoTrabalho>();
-
         yield return CreateTransient<ApresentacaoConfiguracaoDoAplicativo>();
+
     }
 }
