@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 
@@ -32,6 +33,10 @@ public class ConfiguracaoControlador
     public List<ConfiguracaoMotor> Motores { get; set; } = new();
 
     public List<ConfiguracaoProduto> Produtos { get; set; } = new();
+
+    /// <summary>Kilograms one turn of the motor delivers of the product; zero where none is kept.</summary>
+    public float Calibracao(int produto, int motor) =>
+        Produtos.ElementAtOrDefault(produto)?.CalibracaoPorMotor.ElementAtOrDefault(motor) ?? 0f;
 
     public ConfiguracaoSensorDeProfundidade SensorDeProfundidade { get; set; } = new();
 

@@ -54,8 +54,7 @@ public class ModeloApresentacaoTesteCalibracao : ModeloApresentacaoBase<Identida
     }
 
     /// <summary>Kilograms one turn delivers, as stored for the chosen product and motor.</summary>
-    public float CalibracaoAtual =>
-        _configuracao.Produtos.ElementAtOrDefault(ProdutoSelecionado)?.CalibracaoPorMotor.ElementAtOrDefault(MotorSelecionado) ?? 0f;
+    public float CalibracaoAtual => _configuracao.Calibracao(ProdutoSelecionado, MotorSelecionado);
 
     /// <summary>The weight one run should deliver with the current calibration.</summary>
     public float PesoTeorico => CalibracaoAtual * GirosNoTeste;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Input;
 using CommunityToolkit.Mvvm.Input;
@@ -93,7 +94,7 @@ public class ModeloApresentacaoTesteRpmMaximo : ModeloApresentacaoBase<Identidad
     {
         var configuracao = Controlador.LerConfiguracao(Parametro);
         ColecaoProdutos = configuracao.Produtos;
-        ColecaoMotores = configuracao.Motores.Select((_, indice) => new MotorTeste(indice, $"{StringsFertil.Motor} {indice + 1}")).ToList();
+        ColecaoMotores = configuracao.Motores.Select((_, indice) => new MotorTeste(indice, string.Format(CultureInfo.CurrentCulture, StringsFertil.MotorNumero, indice + 1))).ToList();
         ProdutoSelecionado = ColecaoProdutos.FirstOrDefault();
         MotorSelecionado = ColecaoMotores.FirstOrDefault();
         UpdateRpmMaximoSelecionado();

@@ -56,8 +56,7 @@ public class ModeloApresentacaoTesteVolume : ModeloApresentacaoBase<IdentidadeTi
     public float RpmAtual { get => _rpmAtual; private set => SetProperty(ref _rpmAtual, value); }
 
     /// <summary>Kilograms one turn of the chosen motor delivers of the chosen product.</summary>
-    public float CalibracaoAtual =>
-        _configuracao.Produtos.ElementAtOrDefault(Produtos.IndexOf(_produtoSelecionado ?? string.Empty))?.CalibracaoPorMotor.ElementAtOrDefault(IndiceMotor) ?? 0f;
+    public float CalibracaoAtual => _configuracao.Calibracao(Produtos.IndexOf(_produtoSelecionado ?? string.Empty), IndiceMotor);
 
     public float? PesoDesejado
     {
