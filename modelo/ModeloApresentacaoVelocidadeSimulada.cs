@@ -17,7 +17,7 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 public class ModeloApresentacaoVelocidadeSimulada : ModeloApresentacaoBase<IdentidadeTipoControlador>
 {
     /// <summary>The top of the simulated speed, in km/h (the tachometer's scale).</summary>
-    public const float VelocidadeMaxima = 50f;
+    private const float VelocidadeMaxima = 50f;
 
     /// <summary>The motor that doses the product (the first of the products kept).</summary>
     private const int Motor = 0;
@@ -100,11 +100,11 @@ public class ModeloApresentacaoVelocidadeSimulada : ModeloApresentacaoBase<Ident
     /// one turn delivering the calibration (kg): a hectare is 10 000 m², so the product flows at
     /// dose × speed × width / 600 kg per minute.
     /// </summary>
-    public static float RotacaoParaDose(float dose, float velocidade, float largura, float calibracao) =>
+    private static float RotacaoParaDose(float dose, float velocidade, float largura, float calibracao) =>
         calibracao > 0f ? dose * velocidade * largura / 600f / calibracao : 0f;
 
     /// <summary>The dose (kg/ha) that a motor turning at the rotation (RPM) lays: the rule above, reversed.</summary>
-    public static float DoseDaRotacao(float rotacao, float velocidade, float largura, float calibracao) =>
+    private static float DoseDaRotacao(float rotacao, float velocidade, float largura, float calibracao) =>
         velocidade > 0f && largura > 0f ? rotacao * calibracao * 600f / (velocidade * largura) : 0f;
 
     /// <summary>Sends the simulated speed and the sections' states to the controller; at work the

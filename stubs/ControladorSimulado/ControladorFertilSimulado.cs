@@ -165,13 +165,13 @@ public class ControladorFertilSimulado : IControladorFertil
     }
 
     /// <summary>The simulated depth sensor: how the tractor stands on the ground, in degrees.</summary>
-    public float InclinacaoDoTrator { get; set; } = 1.5f;
+    public float InclinacaoDoTrator { get; } = 1.5f;
 
     /// <summary>The implement's arm, hinged on the tractor, in cm.</summary>
-    public float ComprimentoDoBraco { get; set; } = 120f;
+    public float ComprimentoDoBraco { get; } = 120f;
 
     /// <summary>How far the arm's end is lowered below its hinge, in cm.</summary>
-    public float ProfundidadeDoImplemento { get; set; } = 30f;
+    public float ProfundidadeDoImplemento { get; } = 30f;
 
     /// <summary>The tractor's angle is its own; the implement's adds the slope of the lowered arm
     /// (to a tenth of a degree, as the sensor reads).</summary>

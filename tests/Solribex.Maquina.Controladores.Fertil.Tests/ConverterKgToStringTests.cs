@@ -20,8 +20,16 @@ public class ConverterKgToStringTests
     [Fact]
     public void LeTextoComoQuilogramasEZeroParaOResto()
     {
+        var cultura = CultureInfo.CurrentCulture;
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-        Assert.Equal(new Kilogram(3.25f), _conversor.ConvertBack("3.25", typeof(Kilogram), null, CultureInfo.InvariantCulture));
+        try
+        {
+            Assert.Equal(new Kilogram(3.25f), _conversor.ConvertBack("3.25", typeof(Kilogram), null, CultureInfo.InvariantCulture));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = cultura;
+        }
         Assert.Equal(Kilogram.Zero, _conversor.ConvertBack("", typeof(Kilogram), null, CultureInfo.InvariantCulture));
         Assert.Equal(Kilogram.Zero, _conversor.ConvertBack(null, typeof(Kilogram), null, CultureInfo.InvariantCulture));
         Assert.Equal(Kilogram.Zero, _conversor.ConvertBack(3.25f, typeof(Kilogram), null, CultureInfo.InvariantCulture));

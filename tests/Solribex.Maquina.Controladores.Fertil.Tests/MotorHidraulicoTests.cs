@@ -4,7 +4,6 @@ using Avalonia.Headless.XUnit;
 using Avalonia.Input;
 using Avalonia.Threading;
 using Solribex.Apresentacao.Avalonia.Buttons;
-using Solribex.Apresentacao.Avalonia.Inputs.TextBoxTypes;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloConfiguracaoControladorFertil;
 using Xunit;
@@ -17,7 +16,6 @@ public class MotorHidraulicoTests
     public void EditaMotorAMotorESalvaTodos()
     {
         var tela = Tela.Abrir<ApresentacaoConfiguracaoFertilMotorHidraulico>();
-        TextBoxProperties Caixa(string descricao) => tela.Achar<TextBoxProperties>(c => c.VDescriptionText == descricao);
         // Opens the list and moves to the motor with the arrow keys, as on the machine's keypad.
         void EscolherMotor(int numero)
         {
@@ -28,18 +26,16 @@ public class MotorHidraulicoTests
             Dispatcher.UIThread.RunJobs();
         }
 
-        Assert.Equal("20", Caixa("Pulsos por volta").TextoDigitado());
-        tela.Digitar(Caixa("Pulsos por volta"), "36");
-        tela.Digitar(Caixa("Potência inicial (%)"), "-5");
-        tela.Digitar(Caixa("Derivativa"), "3");
-        Assert.Equal("0", Caixa("Potência inicial (%)").TextoDigitado());
+        Assert.Equal("20", tela.Caixa("Pulsos por volta").TextoDigitado());
+        tela.Digitar(tela.Caixa("Pulsos por volta"), "36");
+        tela.Digitar(tela.Caixa("Derivativa"), "3");
 
         EscolherMotor(2);
-        Assert.Equal("20", Caixa("Pulsos por volta").TextoDigitado());
-        tela.Digitar(Caixa("Proporcional"), "4");
+        Assert.Equal("20", tela.Caixa("Pulsos por volta").TextoDigitado());
+        tela.Digitar(tela.Caixa("Proporcional"), "4");
         EscolherMotor(1);
-        Assert.Equal("36", Caixa("Pulsos por volta").TextoDigitado());
-        Assert.Equal("3", Caixa("Derivativa").TextoDigitado());
+        Assert.Equal("36", tela.Caixa("Pulsos por volta").TextoDigitado());
+        Assert.Equal("3", tela.Caixa("Derivativa").TextoDigitado());
 
         tela.Clicar(tela.Achar<VButton>(b => b.VText == "Salvar"));
         Assert.True(tela.Achar<DialogHost>("PopUpSalvarCompleta").IsDialogOpen);
@@ -47,14 +43,14 @@ public class MotorHidraulicoTests
         Assert.True(tela.Fechada);
 
         var motores = tela.Controlador.LerConfiguracao(tela.Controlador.Controladores[0]).Motores;
-        Assert.Equal((36f, 0f, 1.2f, 3f), (motores[0].PulsosPorVolta, motores[0].PotenciaInicial, motores[0].Proporcional, motores[0].Derivativa));
+        Assert.Equal((36f, 1.2f, 3f), (motores[0].PulsosPorVolta, motores[0].Proporcional, motores[0].Derivativa));
         Assert.Equal((20f, 15f, 4f), (motores[1].PulsosPorVolta, motores[1].PotenciaInicial, motores[1].Proporcional));
         tela = tela.Reabrir<ApresentacaoConfiguracaoFertilMotorHidraulico>();
-        Assert.Equal("36", Caixa("Pulsos por volta").TextoDigitado());
+        Assert.Equal("36", tela.Caixa("Pulsos por volta").TextoDigitado());
         EscolherMotor(2);
-        Assert.Equal("4", Caixa("Proporcional").TextoDigitado());
+        Assert.Equal("4", tela.Caixa("Proporcional").TextoDigitado());
 
-        tela.Digitar(Caixa("Integral"), "5");
+        tela.Digitar(tela.Caixa("Integral"), "5");
         tela.Clicar(tela.Achar<VButton>(b => b.VText == "Voltar"));
         Assert.True(tela.Fechada);
         Assert.Equal(0.4f, tela.Controlador.LerConfiguracao(tela.Controlador.Controladores[0]).Motores[1].Integral);

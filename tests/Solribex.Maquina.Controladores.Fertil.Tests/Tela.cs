@@ -8,6 +8,7 @@ using Avalonia.Input;
 using Avalonia.LogicalTree;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
+using Solribex.Apresentacao.Avalonia.Inputs.TextBoxTypes;
 using Solribex.Maquina.Controladores.Apresentacao.Fertil.Aplicativo;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Solribex.Maquina.Controladores.Simulado;
@@ -93,4 +94,8 @@ public static class Caixas
 {
     /// <summary>What the box inside a typed text box shows.</summary>
     public static string? TextoDigitado(this Control controle) => controle.GetVisualDescendants().OfType<TextBox>().First().Text;
+
+    /// <summary>The typed text box the screen describes so.</summary>
+    public static TextBoxProperties Caixa(this Tela tela, string descricao) =>
+        tela.Achar<TextBoxProperties>(c => c.VDescriptionText == descricao);
 }

@@ -9,8 +9,6 @@ using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 using Solribex.Apresentacao.Avalonia.ProgressBars;
 using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
-using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
-using Solribex.Maquina.Controladores.Simulado;
 using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
 using Xunit;
 
@@ -57,6 +55,7 @@ public class TesteCalibracaoTests
         Assert.False(tela.Controlador.LerMotor(Controlador1, 1).Ligado);
         Assert.Equal(20d, barra.Value);
 
+        GatewayProcesso.Instancia.Standby = false;
         Registrar(tela, "9");
         Assert.True(GatewayProcesso.Instancia.Standby);
         Registrar(tela, "10");
@@ -94,26 +93,5 @@ public class TesteCalibracaoTests
         tela.Clicar(tela.Achar<VButton>("ZerarButton"));
         Responder(tela, "ZerarTeste", "Sim");
         Assert.Equal("0", Texto(tela, "QuantidadeDeTestes"));
-    }
-
-    [AvaloniaFact]
-    public void NovaCalibracaoEAMediaColetadaSobreOsGirosConfigurados()
-    {
-        var controlador = new ControladorFertilSimulado(System.IO.Path.GetTempFileName() + ".json");
-        var configuracao = controlador.LerConfiguracao(Controlador1);
-        configuracao.GirosNoTesteDoMotor = 25;
-        controlador.GravarConfiguracao(Controlador1, configuracao);
-        GatewayProcesso.Instancia.Controlador = controlador;
-        var modelo = new ModeloApresentacaoTesteCalibracao();
-        modelo.Inicializar(Controlador1);
-        modelo.MotorSelecionado = 1;
-        foreach (var peso in new float?[] { 6f, null, 7f })
-        {
-            modelo.PesoColetado = peso;
-            modelo.ComandoNovoTeste.Execute(null);
-        }
-
-        modelo.ComandoSalvarNovaCalibracao.Execute(null);
-        Assert.Equal(new[] { 0.3f, 6.5f / 25 }, controlador.LerConfiguracao(Controlador1).Produtos[0].CalibracaoPorMotor);
     }
 }

@@ -18,7 +18,7 @@ public class TesteVolumeTests
     public void GiraOMotorAteOPesoDesejadoOuAteParar()
     {
         var tela = Tela.Abrir<ApresentacaoTesteVolume>();
-        var motor2 = () => tela.Controlador.LerMotor(new IdentidadeTipoControlador(1), 1);
+        var motor = (int indice) => tela.Controlador.LerMotor(new IdentidadeTipoControlador(1), indice);
         var iniciar = tela.Achar<VButton>("IniciarButton");
         void Iniciar(string resposta)
         {
@@ -29,7 +29,7 @@ public class TesteVolumeTests
         }
 
         Iniciar("Testar");
-        Assert.False(motor2().Ligado);
+        Assert.False(motor(0).Ligado);
 
         tela.Achar<VComboBox>(c => Equals(c.SelectedItem, "Produto 1")).SelectedIndex = 1;
         tela.Achar<VComboBox>(c => Equals(c.SelectedItem, "Motor 1")).SelectedIndex = 1;
@@ -39,14 +39,14 @@ public class TesteVolumeTests
         Assert.Contains("40", textos);
 
         Iniciar("Cancelar");
-        Assert.False(motor2().Ligado);
+        Assert.False(motor(1).Ligado);
 
         Iniciar("Testar");
-        Assert.True(motor2().Ligado);
+        Assert.True(motor(1).Ligado);
         Assert.False(iniciar.IsEffectivelyEnabled);
         tela.Avancar(45);
-        Assert.False(motor2().Ligado);
-        Assert.Equal(20f, motor2().Voltas);
+        Assert.False(motor(1).Ligado);
+        Assert.Equal(20f, motor(1).Voltas);
         var finalizado = tela.Achar<DialogHost>("FinalizadoPopUp");
         Assert.True(finalizado.IsDialogOpen);
         tela.Clicar(tela.Achar<VButton>(b => b.VText == "Fechar"));
@@ -55,7 +55,7 @@ public class TesteVolumeTests
         Iniciar("Testar");
         tela.Clicar(tela.Achar<VButton>("PararButton"));
         tela.Avancar(1);
-        Assert.False(motor2().Ligado);
+        Assert.False(motor(1).Ligado);
         Assert.False(finalizado.IsDialogOpen);
         Assert.True(iniciar.IsEffectivelyEnabled);
     }

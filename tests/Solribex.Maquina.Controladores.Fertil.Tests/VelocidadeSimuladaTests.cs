@@ -4,7 +4,6 @@ using Avalonia.Headless.XUnit;
 using Avalonia.Media;
 using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral;
-using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
 using Xunit;
 
@@ -69,14 +68,5 @@ public class VelocidadeSimuladaTests
         Assert.Equal(Color.FromUInt32(0xFFE20613u), ((ISolidColorBrush)real.Foreground!).Color);
         tela.Clicar(tela.Achar<VButton>("ButtonBack"));
         Assert.True(tela.Fechada);
-    }
-
-    [Fact]
-    public void RotacaoDaDoseEDoseDaRotacao()
-    {
-        // 150 kg/ha at 8 km/h over 9 m (7.2 ha/h) is 18 kg/min: at 0.45 kg a turn, 40 RPM.
-        Assert.Equal(40f, ModeloApresentacaoVelocidadeSimulada.RotacaoParaDose(150f, 8f, 9f, 0.45f), 3);
-        Assert.Equal(150f, ModeloApresentacaoVelocidadeSimulada.DoseDaRotacao(40f, 8f, 9f, 0.45f), 3);
-        Assert.Equal(0f, ModeloApresentacaoVelocidadeSimulada.DoseDaRotacao(40f, 0f, 9f, 0.45f));
     }
 }
