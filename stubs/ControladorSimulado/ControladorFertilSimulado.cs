@@ -24,6 +24,10 @@ public class ControladorFertilSimulado : IControladorFertil
     private readonly Dictionary<byte, ConfiguracaoControlador> _configuracoes;
     private readonly Dictionary<(byte, int), Motor> _motores = new();
 
+    /// <summary>The simulated speed and section states last set, by controller address; the device
+    /// holds them while it runs.</summary>
+    private readonly Dictionary<byte, ComandoVelocidadeSimulada> _velocidadesSimuladas = new();
+
     public ControladorFertilSimulado(string arquivo)
     {
         _arquivo = arquivo;
@@ -100,10 +104,6 @@ public class ControladorFertilSimulado : IControladorFertil
 
     private Motor ObterMotor(IdentidadeTipoControlador controlador, int motor)
     {
-        if (motor < 0 || motor >= _configuracoes[controlador.Endereco].Motores.Count)
-        {
-            throw new ArgumentOutOfRangeException(nameof(motor));
-        }
         if (!_motores.TryGetValue((controlador.Endereco, motor), out var estado))
         {
             _motores[(controlador.Endereco, motor)] = estado = new Motor();
@@ -180,10 +180,6 @@ public class ControladorFertilSimulado : IControladorFertil
         var inclinacaoDoBraco = Math.Asin(Math.Clamp(ProfundidadeDoImplemento / ComprimentoDoBraco, -1f, 1f)) * 180d / Math.PI;
         return new AngulosSensorDeProfundidade(InclinacaoDoTrator, (float)Math.Round(InclinacaoDoTrator + inclinacaoDoBraco, 1));
     }
-
-    /// <summary>The simulated speed and section states last set, by controller address; the device
-    /// holds them while it runs.</summary>
-    private readonly Dictionary<byte, ComandoVelocidadeSimulada> _velocidadesSimuladas = new();
 
     public void AlterarVelocidadeSimulada(IdentidadeTipoControlador controlador, ComandoVelocidadeSimulada comando) =>
         _velocidadesSimuladas[controlador.Endereco] = comando with { Secoes = comando.Secoes.ToList() };

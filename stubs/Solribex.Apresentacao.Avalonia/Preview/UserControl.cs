@@ -42,8 +42,6 @@ public abstract class UserControl<TModelo, TParametro, TResultado> : global::Ava
 
     public TModelo ModeloApresentacao { get; }
 
-    public TModelo Model => ModeloApresentacao;
-
     public TModelo ModeloData => ModeloApresentacao;
 
     public virtual bool IsValid => true;
