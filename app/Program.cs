@@ -21,7 +21,9 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Aplicativo;
 /// </summary>
 public static class Program
 {
-    /// <summary>The setting that names the file where the controller keeps its settings.</summary>
+    /// <summary>
+    /// The setting that names the file where the controller keeps its settings.
+    /// </summary>
     public const string VariavelArquivo = "CONTROLADOR_FERTIL_ARQUIVO";
 
     private static Type? _tela;

@@ -12,6 +12,8 @@ public class GatewayProcesso
 
     public IControladorFertil Controlador { get; set; }
 
-    /// <summary>The process waits, idle, for the operator's next step (a new test readied).</summary>
+    /// <summary>
+    /// The process waits, idle, for the operator's next step (a new test readied).
+    /// </summary>
     public bool Standby { get; set; }
 }

@@ -23,7 +23,9 @@ public abstract class ModeloApresentacaoBase<TParametro> : ObservableObject, IMo
         Carregar();
     }
 
-    /// <summary>Reads what the screen shows once it knows its parameter.</summary>
+    /// <summary>
+    /// Reads what the screen shows once it knows its parameter.
+    /// </summary>
     protected abstract void Carregar();
 
     protected void VoltarTela() => Voltar?.Invoke(this, EventArgs.Empty);

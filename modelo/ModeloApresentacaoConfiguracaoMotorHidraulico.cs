@@ -24,7 +24,9 @@ public class ModeloApresentacaoConfiguracaoMotorHidraulico : ModeloApresentacaoB
 
     public int QuantidadeMotores => _motores.Count;
 
-    /// <summary>The motors by number, from 1.</summary>
+    /// <summary>
+    /// The motors by number, from 1.
+    /// </summary>
     public List<int> ListaMotores { get; private set; } = new();
 
     public int MotorSelecionado
@@ -48,10 +50,14 @@ public class ModeloApresentacaoConfiguracaoMotorHidraulico : ModeloApresentacaoB
 
     public ICommand ComandoVoltar { get; }
 
-    /// <summary>Opens the success popup; the screen hands it over once loaded.</summary>
+    /// <summary>
+    /// Opens the success popup; the screen hands it over once loaded.
+    /// </summary>
     public ICommand? ShowPopupSalvar { get; set; }
 
-    /// <summary>Shows the settings of the motor now selected.</summary>
+    /// <summary>
+    /// Shows the settings of the motor now selected.
+    /// </summary>
     public void FuncaoAlterarMotor()
     {
         if (MotorSelecionado < 1 || MotorSelecionado > _motores.Count)

@@ -22,10 +22,14 @@ public class ModeloApresentacaoConfiguracaoMotorPosicional : ModeloApresentacaoB
         ComandoVoltar = new RelayCommand(VoltarTela);
     }
 
-    /// <summary>The controller's sections, numbered from 1.</summary>
+    /// <summary>
+    /// The controller's sections, numbered from 1.
+    /// </summary>
     public List<int> Secoes { get; private set; } = new();
 
-    /// <summary>The names of the controller's products.</summary>
+    /// <summary>
+    /// The names of the controller's products.
+    /// </summary>
     public List<string> Produtos { get; private set; } = new();
 
     public int? SecaoSelecionada
@@ -40,7 +44,9 @@ public class ModeloApresentacaoConfiguracaoMotorPosicional : ModeloApresentacaoB
         set { if (SetProperty(ref _produtoSelecionado, value)) CarregarParametros(); }
     }
 
-    /// <summary>The parameters of the section and product picked, as the controller keeps them.</summary>
+    /// <summary>
+    /// The parameters of the section and product picked, as the controller keeps them.
+    /// </summary>
     public ParametrosMotorPosicional Parametros
     {
         get => _parametros;
@@ -53,7 +59,9 @@ public class ModeloApresentacaoConfiguracaoMotorPosicional : ModeloApresentacaoB
         }
     }
 
-    /// <summary>A section and a product are picked and every parameter has a value.</summary>
+    /// <summary>
+    /// A section and a product are picked and every parameter has a value.
+    /// </summary>
     public bool HabilitarSalvar =>
         SecaoSelecionada != null && ProdutoSelecionado != null
         && Parametros is { Proporcional: not null, IntegralR: not null, IntegralF: not null, DerivaR: not null, DerivaF: not null, PulsosVolta: not null, MinimoInicial: not null };
@@ -62,7 +70,9 @@ public class ModeloApresentacaoConfiguracaoMotorPosicional : ModeloApresentacaoB
 
     public ICommand ComandoVoltar { get; }
 
-    /// <summary>Opens the success popup; the screen hands it over once loaded.</summary>
+    /// <summary>
+    /// Opens the success popup; the screen hands it over once loaded.
+    /// </summary>
     public ICommand? ShowPopupSalvar { get; set; }
 
     protected override void Carregar()

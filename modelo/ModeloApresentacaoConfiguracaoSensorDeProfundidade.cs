@@ -35,12 +35,16 @@ public class ModeloApresentacaoConfiguracaoSensorDeProfundidade : ModeloApresent
 
     public ICommand SalvarCommand { get; }
 
-    /// <summary>Reads the sensor's present angles into the two angle boxes.</summary>
+    /// <summary>
+    /// Reads the sensor's present angles into the two angle boxes.
+    /// </summary>
     public ICommand AnguloCommand { get; }
 
     public ICommand VoltarCommand { get; }
 
-    /// <summary>Opens the success popup; the screen hands it over when it is built.</summary>
+    /// <summary>
+    /// Opens the success popup; the screen hands it over when it is built.
+    /// </summary>
     public ICommand? ShowPopupSalvar { get; set; }
 
     protected override void Carregar()

@@ -23,13 +23,19 @@ public abstract class ModeloApresentacaoParametrosDoTesteDoMotor<TParametro> : M
         ComandoVoltar = new RelayCommand(VoltarTela);
     }
 
-    /// <summary>The controllers' type of control; mixed where they differ.</summary>
+    /// <summary>
+    /// The controllers' type of control; mixed where they differ.
+    /// </summary>
     public string TipoDeControle { get; private set; } = string.Empty;
 
-    /// <summary>The motors of all the controllers.</summary>
+    /// <summary>
+    /// The motors of all the controllers.
+    /// </summary>
     public int QuantidadeDeMotores { get; private set; }
 
-    /// <summary>The working widths of all the controllers, added up.</summary>
+    /// <summary>
+    /// The working widths of all the controllers, added up.
+    /// </summary>
     public float LarguraDeTrabalho { get; private set; }
 
     public int GirosNoTesteDoMotor
@@ -56,13 +62,19 @@ public abstract class ModeloApresentacaoParametrosDoTesteDoMotor<TParametro> : M
 
     public ICommand ComandoVoltar { get; }
 
-    /// <summary>Opens the success popup; the screen hands it over once loaded.</summary>
+    /// <summary>
+    /// Opens the success popup; the screen hands it over once loaded.
+    /// </summary>
     public ICommand? ShowPopupSalvar { get; set; }
 
-    /// <summary>The controllers the screen addresses, taken from its parameter.</summary>
+    /// <summary>
+    /// The controllers the screen addresses, taken from its parameter.
+    /// </summary>
     protected abstract IEnumerable<IdentidadeTipoControlador> Controladores { get; }
 
-    /// <summary>Shows the controllers' information; the test parameters are the first one's.</summary>
+    /// <summary>
+    /// Shows the controllers' information; the test parameters are the first one's.
+    /// </summary>
     protected override void Carregar()
     {
         var configuracoes = Controladores.Select(Controlador.LerConfiguracao).ToList();

@@ -17,7 +17,9 @@ public class ModeloApresentacaoTabelaCalibracao : ModeloApresentacaoBase<Identid
         ComandoVoltar = new RelayCommand(VoltarTela);
     }
 
-    /// <summary>The motors' numbers, from 1.</summary>
+    /// <summary>
+    /// The motors' numbers, from 1.
+    /// </summary>
     public List<int> Motores { get; private set; } = new();
 
     public List<ConfiguracaoProduto> Produtos { get; private set; } = new();

@@ -36,30 +36,42 @@ public class ModeloApresentacaoTesteCalibracao : ModeloApresentacaoBase<Identida
 
     public List<string> Produtos { get; private set; } = new();
 
-    /// <summary>The motors' numbers, from 1.</summary>
+    /// <summary>
+    /// The motors' numbers, from 1.
+    /// </summary>
     public List<int> Motores { get; private set; } = new();
 
-    /// <summary>Index of the chosen product.</summary>
+    /// <summary>
+    /// Index of the chosen product.
+    /// </summary>
     public int ProdutoSelecionado
     {
         get => _produtoSelecionado;
         set { if (SetProperty(ref _produtoSelecionado, value)) AtualizarCalibracao(); }
     }
 
-    /// <summary>Index of the chosen motor.</summary>
+    /// <summary>
+    /// Index of the chosen motor.
+    /// </summary>
     public int MotorSelecionado
     {
         get => _motorSelecionado;
         set { if (SetProperty(ref _motorSelecionado, value)) AtualizarCalibracao(); }
     }
 
-    /// <summary>Kilograms one turn delivers, as stored for the chosen product and motor.</summary>
+    /// <summary>
+    /// Kilograms one turn delivers, as stored for the chosen product and motor.
+    /// </summary>
     public float CalibracaoAtual => _configuracao.Calibracao(ProdutoSelecionado, MotorSelecionado);
 
-    /// <summary>The weight one run should deliver with the current calibration.</summary>
+    /// <summary>
+    /// The weight one run should deliver with the current calibration.
+    /// </summary>
     public float PesoTeorico => CalibracaoAtual * GirosNoTeste;
 
-    /// <summary>The weight the operator collected in this run; empty until typed.</summary>
+    /// <summary>
+    /// The weight the operator collected in this run; empty until typed.
+    /// </summary>
     public float? PesoColetado
     {
         get => _pesoColetado;
@@ -70,26 +82,34 @@ public class ModeloApresentacaoTesteCalibracao : ModeloApresentacaoBase<Identida
 
     public float MediaColetada => _pesosColetados.Count > 0 ? _pesosColetados.Average() : 0f;
 
-    /// <summary>The average collected weight over the turns of one run, in kg per turn.</summary>
+    /// <summary>
+    /// The average collected weight over the turns of one run, in kg per turn.
+    /// </summary>
     public float NovaCalibracao => _pesosColetados.Count > 0 ? MediaColetada / GirosNoTeste : 0f;
 
     public int GirosNoTeste => _configuracao.GirosNoTesteDoMotor;
 
-    /// <summary>Turns made in this run.</summary>
+    /// <summary>
+    /// Turns made in this run.
+    /// </summary>
     public float Progresso
     {
         get => _progresso;
         private set => SetProperty(ref _progresso, value);
     }
 
-    /// <summary>True while the start popup is open.</summary>
+    /// <summary>
+    /// True while the start popup is open.
+    /// </summary>
     public bool TesteInicializado
     {
         get => _testeInicializado;
         set { if (SetProperty(ref _testeInicializado, value)) AtualizarEstado(); }
     }
 
-    /// <summary>True while the motor turns for a run.</summary>
+    /// <summary>
+    /// True while the motor turns for a run.
+    /// </summary>
     public bool TesteEmExecucao
     {
         get => _testeEmExecucao;
@@ -155,7 +175,9 @@ public class ModeloApresentacaoTesteCalibracao : ModeloApresentacaoBase<Identida
         TesteEmExecucao = false;
     }
 
-    /// <summary>Records the collected weight, if one was typed, and readies the next run.</summary>
+    /// <summary>
+    /// Records the collected weight, if one was typed, and readies the next run.
+    /// </summary>
     private void NovoTeste()
     {
         if (PesoColetado is { } peso)

@@ -33,7 +33,9 @@ public class ModeloApresentacaoTesteRpmMaximo : ModeloApresentacaoBase<Identidad
         ClickVoltar = new RelayCommand(VoltarTela);
     }
 
-    /// <summary>Raised when the motor starts turning in a test.</summary>
+    /// <summary>
+    /// Raised when the motor starts turning in a test.
+    /// </summary>
     public event EventHandler? EventoTesteInicializado;
 
     public List<ConfiguracaoProduto> ColecaoProdutos { get => _colecaoProdutos; private set => SetProperty(ref _colecaoProdutos, value); }
@@ -44,20 +46,30 @@ public class ModeloApresentacaoTesteRpmMaximo : ModeloApresentacaoBase<Identidad
 
     public MotorTeste? MotorSelecionado { get => _motorSelecionado; set => SetProperty(ref _motorSelecionado, value); }
 
-    /// <summary>The present rotation of the motor under test, in RPM.</summary>
+    /// <summary>
+    /// The present rotation of the motor under test, in RPM.
+    /// </summary>
     public float Rpm { get => _rpm; private set => SetProperty(ref _rpm, value); }
 
-    /// <summary>The maximum rotation of the chosen product and motor, in RPM: the one saved, or
-    /// from the start of a test on, the highest the motor reached.</summary>
+    /// <summary>
+    /// The maximum rotation of the chosen product and motor, in RPM: the one saved, or
+    /// from the start of a test on, the highest the motor reached.
+    /// </summary>
     public float RpmSelecionado { get => _rpmSelecionado; private set => SetProperty(ref _rpmSelecionado, value); }
 
-    /// <summary>True while the motor runs in a test.</summary>
+    /// <summary>
+    /// True while the motor runs in a test.
+    /// </summary>
     public bool IsPoder { get => _isPoder; set => SetProperty(ref _isPoder, value); }
 
-    /// <summary>True from the start of a test until its result is saved.</summary>
+    /// <summary>
+    /// True from the start of a test until its result is saved.
+    /// </summary>
     public bool IsManualOn { get => _isManualOn; private set => SetProperty(ref _isManualOn, value); }
 
-    /// <summary>True while the popup that confirms the start of a test is open.</summary>
+    /// <summary>
+    /// True while the popup that confirms the start of a test is open.
+    /// </summary>
     public bool TesteInicializado { get => _testeInicializado; set => SetProperty(ref _testeInicializado, value); }
 
     public ICommand ComandoIniciarTesteFertilTestRpm { get; }
@@ -68,7 +80,9 @@ public class ModeloApresentacaoTesteRpmMaximo : ModeloApresentacaoBase<Identidad
 
     public ICommand ClickVoltar { get; }
 
-    /// <summary>The screen reads the settings once its template is applied (CarregarConfiguracoes).</summary>
+    /// <summary>
+    /// The screen reads the settings once its template is applied (CarregarConfiguracoes).
+    /// </summary>
     protected override void Carregar()
     {
     }
@@ -89,7 +103,9 @@ public class ModeloApresentacaoTesteRpmMaximo : ModeloApresentacaoBase<Identidad
         }
     }
 
-    /// <summary>Reads the controller's products and motors, and chooses the first of each.</summary>
+    /// <summary>
+    /// Reads the controller's products and motors, and chooses the first of each.
+    /// </summary>
     public void CarregarConfiguracoes()
     {
         var configuracao = Controlador.LerConfiguracao(Parametro);
@@ -100,7 +116,9 @@ public class ModeloApresentacaoTesteRpmMaximo : ModeloApresentacaoBase<Identidad
         UpdateRpmMaximoSelecionado();
     }
 
-    /// <summary>Shows the maximum rotation saved for the chosen product and motor.</summary>
+    /// <summary>
+    /// Shows the maximum rotation saved for the chosen product and motor.
+    /// </summary>
     public void UpdateRpmMaximoSelecionado()
     {
         RpmSelecionado = ProdutoSelecionado == null || MotorSelecionado == null
@@ -135,7 +153,9 @@ public class ModeloApresentacaoTesteRpmMaximo : ModeloApresentacaoBase<Identidad
         RpmSelecionado = Math.Max(RpmSelecionado, Rpm);
     }
 
-    /// <summary>Writes the highest rotation reached for the chosen product and motor.</summary>
+    /// <summary>
+    /// Writes the highest rotation reached for the chosen product and motor.
+    /// </summary>
     private void Salvar()
     {
         var rpmMaximos = ProdutoSelecionado!.RpmMaximoPorMotor;
@@ -151,5 +171,7 @@ public class ModeloApresentacaoTesteRpmMaximo : ModeloApresentacaoBase<Identidad
     }
 }
 
-/// <summary>A motor of the controller as the test lists it: its index and the name shown.</summary>
+/// <summary>
+/// A motor of the controller as the test lists it: its index and the name shown.
+/// </summary>
 public sealed record MotorTeste(int Indice, string Nome);

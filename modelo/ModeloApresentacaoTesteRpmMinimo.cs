@@ -14,26 +14,34 @@ public class ModeloApresentacaoTesteRpmMinimo : ModeloApresentacaoBase<Identidad
     private int _rotacaoInstrucaoFertilizador;
     private int _rotacaoLeitalAtual;
 
-    /// <summary>The rotation the controller commands its motor to, in RPM.</summary>
+    /// <summary>
+    /// The rotation the controller commands its motor to, in RPM.
+    /// </summary>
     public int RotacaoInstrucaoFertilizador
     {
         get => _rotacaoInstrucaoFertilizador;
         private set => SetProperty(ref _rotacaoInstrucaoFertilizador, value);
     }
 
-    /// <summary>The rotation the motor's pulses show now, in RPM.</summary>
+    /// <summary>
+    /// The rotation the motor's pulses show now, in RPM.
+    /// </summary>
     public int RotacaoLeitalAtual
     {
         get => _rotacaoLeitalAtual;
         private set => SetProperty(ref _rotacaoLeitalAtual, value);
     }
 
-    /// <summary>The test starts only when the screen is shown (IniciarTeste).</summary>
+    /// <summary>
+    /// The test starts only when the screen is shown (IniciarTeste).
+    /// </summary>
     protected override void Carregar()
     {
     }
 
-    /// <summary>Turns the motor at the initial power of its settings and follows its readings.</summary>
+    /// <summary>
+    /// Turns the motor at the initial power of its settings and follows its readings.
+    /// </summary>
     public void IniciarTeste()
     {
         var potenciaInicial = Controlador.LerConfiguracao(Parametro).Motores[Motor].PotenciaInicial;

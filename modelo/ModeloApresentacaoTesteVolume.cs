@@ -47,15 +47,21 @@ public class ModeloApresentacaoTesteVolume : ModeloApresentacaoBase<IdentidadeTi
         set { if (SetProperty(ref _motorSelecionado, value)) AtualizarCalculo(); }
     }
 
-    /// <summary>The rotation the motor turns at in the test (RPM), as the controller keeps it.</summary>
+    /// <summary>
+    /// The rotation the motor turns at in the test (RPM), as the controller keeps it.
+    /// </summary>
     public float RpmTeste => _configuracao.RpmNoTesteDoMotor;
 
-    /// <summary>Seconds the test takes: the turns for the desired weight at the test rotation.</summary>
+    /// <summary>
+    /// Seconds the test takes: the turns for the desired weight at the test rotation.
+    /// </summary>
     public float TempoEstimado => Voltas is { } voltas && RpmTeste > 0f ? voltas / RpmTeste * 60f : 0f;
 
     public float RpmAtual { get => _rpmAtual; private set => SetProperty(ref _rpmAtual, value); }
 
-    /// <summary>Kilograms one turn of the chosen motor delivers of the chosen product.</summary>
+    /// <summary>
+    /// Kilograms one turn of the chosen motor delivers of the chosen product.
+    /// </summary>
     public float CalibracaoAtual => _configuracao.Calibracao(Produtos.IndexOf(_produtoSelecionado ?? string.Empty), IndiceMotor);
 
     public float? PesoDesejado
@@ -66,10 +72,14 @@ public class ModeloApresentacaoTesteVolume : ModeloApresentacaoBase<IdentidadeTi
 
     public bool TesteEmExecucao { get => _testeEmExecucao; private set => SetProperty(ref _testeEmExecucao, value); }
 
-    /// <summary>Turns made in the test.</summary>
+    /// <summary>
+    /// Turns made in the test.
+    /// </summary>
     public double Progresso { get => _progresso; private set => SetProperty(ref _progresso, value); }
 
-    /// <summary>Turns the test makes.</summary>
+    /// <summary>
+    /// Turns the test makes.
+    /// </summary>
     public double ProgressoMaximo { get => _progressoMaximo; private set => SetProperty(ref _progressoMaximo, value); }
 
     public ICommand VoltarCommand { get; }
@@ -78,13 +88,19 @@ public class ModeloApresentacaoTesteVolume : ModeloApresentacaoBase<IdentidadeTi
 
     public ICommand ComandoPararTesteFertilPeso { get; }
 
-    /// <summary>Set when a test starts; the screen clears it when the popup that asked for it closes.</summary>
+    /// <summary>
+    /// Set when a test starts; the screen clears it when the popup that asked for it closes.
+    /// </summary>
     public bool TesteInicializado { get; set; }
 
-    /// <summary>Opens the finished popup; the screen hands it over once loaded.</summary>
+    /// <summary>
+    /// Opens the finished popup; the screen hands it over once loaded.
+    /// </summary>
     public ICommand? ShowPopUpTesteFinalizado { get; set; }
 
-    /// <summary>The turns that deliver the desired weight; null while there is none to deliver.</summary>
+    /// <summary>
+    /// The turns that deliver the desired weight; null while there is none to deliver.
+    /// </summary>
     private float? Voltas => CalibracaoAtual > 0f ? PesoDesejado / CalibracaoAtual : null;
 
     private int IndiceMotor => Motores.IndexOf(_motorSelecionado ?? string.Empty);
@@ -126,8 +142,10 @@ public class ModeloApresentacaoTesteVolume : ModeloApresentacaoBase<IdentidadeTi
         Controlador.PararMotor(Parametro, IndiceMotor);
     }
 
-    /// <summary>The present rotation of the chosen motor and, while testing, its turns; once the
-    /// motor has stopped by itself the test is finished.</summary>
+    /// <summary>
+    /// The present rotation of the chosen motor and, while testing, its turns; once the
+    /// motor has stopped by itself the test is finished.
+    /// </summary>
     private void AtualizarLeituras(object? sender, EventArgs e)
     {
         if (IndiceMotor < 0)

@@ -16,10 +16,14 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 /// </summary>
 public class ModeloApresentacaoVelocidadeSimulada : ModeloApresentacaoBase<IdentidadeTipoControlador>
 {
-    /// <summary>The top of the simulated speed, in km/h (the tachometer's scale).</summary>
+    /// <summary>
+    /// The top of the simulated speed, in km/h (the tachometer's scale).
+    /// </summary>
     private const float VelocidadeMaxima = 50f;
 
-    /// <summary>The motor that doses the product (the first of the products kept).</summary>
+    /// <summary>
+    /// The motor that doses the product (the first of the products kept).
+    /// </summary>
     private const int Motor = 0;
 
     private float _velocidadeSimulada;
@@ -42,27 +46,37 @@ public class ModeloApresentacaoVelocidadeSimulada : ModeloApresentacaoBase<Ident
 
     public IReadOnlyList<SecoesSimulacao> Secoes { get; private set; } = Array.Empty<SecoesSimulacao>();
 
-    /// <summary>In km/h.</summary>
+    /// <summary>
+    /// In km/h.
+    /// </summary>
     public float VelocidadeSimulada
     {
         get => _velocidadeSimulada;
         private set => SetProperty(ref _velocidadeSimulada, value);
     }
 
-    /// <summary>The dose the motor's rotation lays, in kg/ha.</summary>
+    /// <summary>
+    /// The dose the motor's rotation lays, in kg/ha.
+    /// </summary>
     public float DoseReal
     {
         get => _doseReal;
         private set { if (SetProperty(ref _doseReal, value)) OnPropertyChanged(nameof(DesvioDose)); }
     }
 
-    /// <summary>How far the real dose is from the one picked, in % of it.</summary>
+    /// <summary>
+    /// How far the real dose is from the one picked, in % of it.
+    /// </summary>
     public float DesvioDose => _dose > 0f ? (DoseReal - _dose) / _dose * 100f : 0f;
 
-    /// <summary>What one turn of the motor delivers, in kg.</summary>
+    /// <summary>
+    /// What one turn of the motor delivers, in kg.
+    /// </summary>
     public float PesoCalibracao { get; private set; }
 
-    /// <summary>The width of the sections on, in metres.</summary>
+    /// <summary>
+    /// The width of the sections on, in metres.
+    /// </summary>
     public float LarguraAplicacao
     {
         get => _larguraAplicacao;
@@ -71,24 +85,32 @@ public class ModeloApresentacaoVelocidadeSimulada : ModeloApresentacaoBase<Ident
 
     public float CapacidadeTanque => Configuracao.CapacidadeTanque;
 
-    /// <summary>In kg.</summary>
+    /// <summary>
+    /// In kg.
+    /// </summary>
     public float ProdutoNoTanque
     {
         get => _produtoNoTanque;
         private set => SetProperty(ref _produtoNoTanque, value);
     }
 
-    /// <summary>Set by the power toggle before it runs <see cref="LigarDesligarCommand"/>.</summary>
+    /// <summary>
+    /// Set by the power toggle before it runs <see cref="LigarDesligarCommand"/>.
+    /// </summary>
     public bool Trabalhando
     {
         get => _trabalhando;
         set => SetProperty(ref _trabalhando, value);
     }
 
-    /// <summary>Takes "-1" or "1": the step in km/h.</summary>
+    /// <summary>
+    /// Takes "-1" or "1": the step in km/h.
+    /// </summary>
     public ICommand AlterarVelocidadeCommand { get; }
 
-    /// <summary>Takes the dose picked, in kg/ha.</summary>
+    /// <summary>
+    /// Takes the dose picked, in kg/ha.
+    /// </summary>
     public ICommand SelecionarDoseCommand { get; }
 
     public ICommand LigarDesligarCommand { get; }
@@ -103,12 +125,16 @@ public class ModeloApresentacaoVelocidadeSimulada : ModeloApresentacaoBase<Ident
     private static float RotacaoParaDose(float dose, float velocidade, float largura, float calibracao) =>
         calibracao > 0f ? dose * velocidade * largura / 600f / calibracao : 0f;
 
-    /// <summary>The dose (kg/ha) that a motor turning at the rotation (RPM) lays: the rule above, reversed.</summary>
+    /// <summary>
+    /// The dose (kg/ha) that a motor turning at the rotation (RPM) lays: the rule above, reversed.
+    /// </summary>
     private static float DoseDaRotacao(float rotacao, float velocidade, float largura, float calibracao) =>
         velocidade > 0f && largura > 0f ? rotacao * calibracao * 600f / (velocidade * largura) : 0f;
 
-    /// <summary>Sends the simulated speed and the sections' states to the controller; at work the
-    /// motor follows at once.</summary>
+    /// <summary>
+    /// Sends the simulated speed and the sections' states to the controller; at work the
+    /// motor follows at once.
+    /// </summary>
     public void AlterarComandoVelocidadeSimulada()
     {
         Controlador.AlterarVelocidadeSimulada(Parametro, new ComandoVelocidadeSimulada(VelocidadeSimulada, Secoes.Select(s => s.Status).ToList()));
@@ -135,7 +161,9 @@ public class ModeloApresentacaoVelocidadeSimulada : ModeloApresentacaoBase<Ident
         OnPropertyChanged(string.Empty);
     }
 
-    /// <summary>The working width split evenly over the sections, times the sections on.</summary>
+    /// <summary>
+    /// The working width split evenly over the sections, times the sections on.
+    /// </summary>
     private float LarguraDasSecoesLigadas() =>
         Configuracao.LarguraDeTrabalho * Secoes.Count(s => s.Status) / Configuracao.QuantidadeDeSecoes;
 

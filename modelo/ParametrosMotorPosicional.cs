@@ -16,10 +16,14 @@ public class ParametrosMotorPosicional : ObservableObject
     private float? _pulsosVolta;
     private float? _minimoInicial;
 
-    /// <summary>The section, numbered from 1.</summary>
+    /// <summary>
+    /// The section, numbered from 1.
+    /// </summary>
     public int Secao { get; set; }
 
-    /// <summary>The product's name.</summary>
+    /// <summary>
+    /// The product's name.
+    /// </summary>
     public string Produto { get; set; } = string.Empty;
 
     public float? Proporcional { get => _proporcional; set => SetProperty(ref _proporcional, value); }

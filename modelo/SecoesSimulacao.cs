@@ -17,14 +17,18 @@ public class SecoesSimulacao : ObservableObject
         _status = status;
     }
 
-    /// <summary>On (true) or off.</summary>
+    /// <summary>
+    /// On (true) or off.
+    /// </summary>
     public bool Status
     {
         get => _status;
         set { if (SetProperty(ref _status, value)) OnPropertyChanged(nameof(VIsChecked)); }
     }
 
-    /// <summary>What the section's button shows as checked: the section is on.</summary>
+    /// <summary>
+    /// What the section's button shows as checked: the section is on.
+    /// </summary>
     public bool VIsChecked => Status;
 
     public string VText { get; }

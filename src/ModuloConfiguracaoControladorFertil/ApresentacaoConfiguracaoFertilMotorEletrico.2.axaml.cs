@@ -41,7 +41,9 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
         /// </summary>
         private const string CaminhoAssets = "avares://Solribex.Maquina.Controladores.Apresentacao.Fertil.Aplicativo/Assets/";
 
-        /// <summary>The save popup, as a named control in markup would be kept.</summary>
+        /// <summary>
+        /// The save popup, as a named control in markup would be kept.
+        /// </summary>
         private DialogHost SalvarPopUp = null!;
 
         /// <summary>

@@ -19,7 +19,9 @@ public partial class ApresentacaoVelocidadeSimulada : UserControl<
   ModeloApresentacaoVelocidadeSimulada,
   IdentidadeTipoControlador, Void>
 {
-  /// <summary>How many section buttons the row holds.</summary>
+  /// <summary>
+  /// How many section buttons the row holds.
+  /// </summary>
   private const int SecoesVisiveis = 14;
 
   /// <summary>
@@ -125,7 +127,9 @@ public partial class ApresentacaoVelocidadeSimulada : UserControl<
     Content = new Viewbox { Child = grade };
   }
 
-  /// <summary>A round - or + button; the step goes to the model as its command's parameter.</summary>
+  /// <summary>
+  /// A round - or + button; the step goes to the model as its command's parameter.
+  /// </summary>
   private static VButton CriarBotaoVelocidade(string texto, string passo)
   {
     var botao = new VButton

@@ -14,18 +14,24 @@ namespace Solribex.Maquina.Controladores.Simulado;
 
 public class ControladorFertilSimulado : IControladorFertil
 {
-    /// <summary>The motors' rotation at full power, in RPM.</summary>
+    /// <summary>
+    /// The motors' rotation at full power, in RPM.
+    /// </summary>
     public const float RotacaoMaxima = 120f;
 
-    /// <summary>How fast a motor's rotation follows its command, in seconds.</summary>
+    /// <summary>
+    /// How fast a motor's rotation follows its command, in seconds.
+    /// </summary>
     private const double ConstanteDeTempo = 0.4d;
 
     private readonly string _arquivo;
     private readonly Dictionary<byte, ConfiguracaoControlador> _configuracoes;
     private readonly Dictionary<(byte, int), Motor> _motores = new();
 
-    /// <summary>The simulated speed and section states last set, by controller address; the device
-    /// holds them while it runs.</summary>
+    /// <summary>
+    /// The simulated speed and section states last set, by controller address; the device
+    /// holds them while it runs.
+    /// </summary>
     private readonly Dictionary<byte, ComandoVelocidadeSimulada> _velocidadesSimuladas = new();
 
     public ControladorFertilSimulado(string arquivo)
@@ -66,7 +72,9 @@ public class ControladorFertilSimulado : IControladorFertil
         return new EstadoMotor(estado.Ligado, estado.Comando, (float)estado.Rotacao, estado.Voltas);
     }
 
-    /// <summary>Lets the given time pass on every motor, then reports the fresh readings.</summary>
+    /// <summary>
+    /// Lets the given time pass on every motor, then reports the fresh readings.
+    /// </summary>
     public void Avancar(TimeSpan intervalo)
     {
         var segundos = intervalo.TotalSeconds;
@@ -114,8 +122,10 @@ public class ControladorFertilSimulado : IControladorFertil
     private static ConfiguracaoControlador Copiar(ConfiguracaoControlador configuracao) =>
         JsonSerializer.Deserialize<ConfiguracaoControlador>(JsonSerializer.Serialize(configuracao))!;
 
-    /// <summary>What a new device holds: two controllers, a hydraulic one with two motors and an
-    /// electric one with one.</summary>
+    /// <summary>
+    /// What a new device holds: two controllers, a hydraulic one with two motors and an
+    /// electric one with one.
+    /// </summary>
     private static Dictionary<byte, ConfiguracaoControlador> ConfiguracaoDeFabrica()
     {
         ConfiguracaoMotor NovoMotor() => new() { PulsosPorVolta = 20f, PotenciaInicial = 15f, Proporcional = 1.2f, Integral = 0.4f, Derivativa = 0.05f };
@@ -164,17 +174,25 @@ public class ControladorFertilSimulado : IControladorFertil
         }
     }
 
-    /// <summary>The simulated depth sensor: how the tractor stands on the ground, in degrees.</summary>
+    /// <summary>
+    /// The simulated depth sensor: how the tractor stands on the ground, in degrees.
+    /// </summary>
     public float InclinacaoDoTrator { get; } = 1.5f;
 
-    /// <summary>The implement's arm, hinged on the tractor, in cm.</summary>
+    /// <summary>
+    /// The implement's arm, hinged on the tractor, in cm.
+    /// </summary>
     public float ComprimentoDoBraco { get; } = 120f;
 
-    /// <summary>How far the arm's end is lowered below its hinge, in cm.</summary>
+    /// <summary>
+    /// How far the arm's end is lowered below its hinge, in cm.
+    /// </summary>
     public float ProfundidadeDoImplemento { get; } = 30f;
 
-    /// <summary>The tractor's angle is its own; the implement's adds the slope of the lowered arm
-    /// (to a tenth of a degree, as the sensor reads).</summary>
+    /// <summary>
+    /// The tractor's angle is its own; the implement's adds the slope of the lowered arm
+    /// (to a tenth of a degree, as the sensor reads).
+    /// </summary>
     public AngulosSensorDeProfundidade LerAngulosSensorDeProfundidade(IdentidadeTipoControlador controlador)
     {
         var inclinacaoDoBraco = Math.Asin(Math.Clamp(ProfundidadeDoImplemento / ComprimentoDoBraco, -1f, 1f)) * 180d / Math.PI;

@@ -3,6 +3,8 @@ namespace Solribex.Apresentacao.Avalonia;
 
 public enum TemplateType
 {
-    /// <summary>A filled box that shows the control's state, with its text on top.</summary>
+    /// <summary>
+    /// A filled box that shows the control's state, with its text on top.
+    /// </summary>
     Image
 }

@@ -55,7 +55,9 @@ public class ConfiguracaoMotorEletricoTests
     private static FloatNumericNullTextBox[] Caixas(Tela tela) =>
         tela.Janela.GetVisualDescendants().OfType<FloatNumericNullTextBox>().ToArray();
 
-    /// <summary>Opens the combo box and clicks the item in its list.</summary>
+    /// <summary>
+    /// Opens the combo box and clicks the item in its list.
+    /// </summary>
     private static void Escolher(Tela tela, int indice, string item)
     {
         var combo = tela.Janela.GetVisualDescendants().OfType<VComboBox>().ElementAt(indice);

@@ -45,10 +45,14 @@ public sealed class Tela
 
     public bool Fechada { get; private set; }
 
-    /// <summary>Opens the screen over a new device whose settings live in a new file.</summary>
+    /// <summary>
+    /// Opens the screen over a new device whose settings live in a new file.
+    /// </summary>
     public static Tela Abrir<T>() => new(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"), typeof(T));
 
-    /// <summary>Opens the screen again, over a device restarted from the same file.</summary>
+    /// <summary>
+    /// Opens the screen again, over a device restarted from the same file.
+    /// </summary>
     public Tela Reabrir<T>() => new(Arquivo, typeof(T));
 
     public T Achar<T>(string nome) where T : Control =>
@@ -65,7 +69,9 @@ public sealed class Tela
         Dispatcher.UIThread.RunJobs();
     }
 
-    /// <summary>Replaces the text of the box inside the control by what the operator types.</summary>
+    /// <summary>
+    /// Replaces the text of the box inside the control by what the operator types.
+    /// </summary>
     public void Digitar(Control controle, string texto)
     {
         var caixa = controle.GetVisualDescendants().OfType<TextBox>().First();
@@ -76,7 +82,9 @@ public sealed class Tela
         Dispatcher.UIThread.RunJobs();
     }
 
-    /// <summary>Lets simulated time pass on the device, step by step as the start's timer does.</summary>
+    /// <summary>
+    /// Lets simulated time pass on the device, step by step as the start's timer does.
+    /// </summary>
     public void Avancar(double segundos)
     {
         for (var t = 0d; t < segundos; t += 0.1d)
@@ -86,16 +94,22 @@ public sealed class Tela
         Dispatcher.UIThread.RunJobs();
     }
 
-    /// <summary>Opens another screen over the same device, still running: what it holds in memory stays.</summary>
+    /// <summary>
+    /// Opens another screen over the same device, still running: what it holds in memory stays.
+    /// </summary>
     public Tela Seguir<T>() => new(Arquivo, typeof(T), Controlador);
 }
 
 public static class Caixas
 {
-    /// <summary>What the box inside a typed text box shows.</summary>
+    /// <summary>
+    /// What the box inside a typed text box shows.
+    /// </summary>
     public static string? TextoDigitado(this Control controle) => controle.GetVisualDescendants().OfType<TextBox>().First().Text;
 
-    /// <summary>The typed text box the screen describes so.</summary>
+    /// <summary>
+    /// The typed text box the screen describes so.
+    /// </summary>
     public static TextBoxProperties Caixa(this Tela tela, string descricao) =>
         tela.Achar<TextBoxProperties>(c => c.VDescriptionText == descricao);
 }

@@ -54,7 +54,9 @@ public class TesteRpmMaximoTests
         Assert.Equal("120", Rpms(reaberta)[1]);
     }
 
-    /// <summary>Chooses the second product and the second motor, with the keyboard.</summary>
+    /// <summary>
+    /// Chooses the second product and the second motor, with the keyboard.
+    /// </summary>
     private static void EscolherOSegundo(Tela tela)
     {
         foreach (var combo in tela.Janela.GetVisualDescendants().OfType<VComboBox>())
@@ -64,7 +66,9 @@ public class TesteRpmMaximoTests
         }
     }
 
-    /// <summary>The present RPM and the maximum one, as shown.</summary>
+    /// <summary>
+    /// The present RPM and the maximum one, as shown.
+    /// </summary>
     private static string[] Rpms(Tela tela) =>
         tela.Janela.GetVisualDescendants().OfType<TextBlock>().Where(t => t.FontSize == 88).Select(t => t.Text!).ToArray();
 }

@@ -63,7 +63,9 @@ public class SimpleInfoCard : UserControl
     public double IconWidth { get => GetValue(IconWidthProperty); set => SetValue(IconWidthProperty, value); }
     public bool IsIconVisible { get => GetValue(IsIconVisibleProperty); set => SetValue(IsIconVisibleProperty, value); }
 
-    /// <summary>This card has no image, so nothing shows either way.</summary>
+    /// <summary>
+    /// This card has no image, so nothing shows either way.
+    /// </summary>
     public bool IsImageVisible { get => GetValue(IsImageVisibleProperty); set => SetValue(IsImageVisibleProperty, value); }
 
     public string? FirstText { get => GetValue(FirstTextProperty); set => SetValue(FirstTextProperty, value); }

@@ -8,7 +8,9 @@ namespace Solribex.Apresentacao.Avalonia.Extensoes;
 
 public static class ExtensoesControle
 {
-    /// <summary>The first logical descendant of the given type and name, or null.</summary>
+    /// <summary>
+    /// The first logical descendant of the given type and name, or null.
+    /// </summary>
     public static T? FindLogicalControl<T>(this Control controle, string nome) where T : Control =>
         controle.GetLogicalDescendants().OfType<T>().FirstOrDefault(c => c.Name == nome);
 }

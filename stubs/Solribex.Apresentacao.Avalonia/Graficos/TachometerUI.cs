@@ -34,16 +34,24 @@ public class TachometerUI : Control
 
     public double Valor { get => GetValue(ValorProperty); set => SetValue(ValorProperty, value); }
 
-    /// <summary>The value at the arc's left end.</summary>
+    /// <summary>
+    /// The value at the arc's left end.
+    /// </summary>
     public double MinLimit { get => GetValue(MinLimitProperty); set => SetValue(MinLimitProperty, value); }
 
-    /// <summary>The value at the arc's right end.</summary>
+    /// <summary>
+    /// The value at the arc's right end.
+    /// </summary>
     public double MaxLimit { get => GetValue(MaxLimitProperty); set => SetValue(MaxLimitProperty, value); }
 
-    /// <summary>The highest value the arc fills to.</summary>
+    /// <summary>
+    /// The highest value the arc fills to.
+    /// </summary>
     public double MaxValor { get => GetValue(MaxValorProperty); set => SetValue(MaxValorProperty, value); }
 
-    /// <summary>Size of the drawing: it is 33.5 by 20 units, each unit this many pixels.</summary>
+    /// <summary>
+    /// Size of the drawing: it is 33.5 by 20 units, each unit this many pixels.
+    /// </summary>
     public double Scale { get => GetValue(ScaleProperty); set => SetValue(ScaleProperty, value); }
 
     public override void Render(DrawingContext context)
@@ -66,7 +74,9 @@ public class TachometerUI : Control
         Escrever(context, MaxLimit.ToString("F0", CultureInfo.CurrentCulture), 2.6d, new Point(NoArco(1d).X, centro.Y + 1.4d));
     }
 
-    /// <summary>The arc from one point to another, clockwise (over the top) on the gauge's circle.</summary>
+    /// <summary>
+    /// The arc from one point to another, clockwise (over the top) on the gauge's circle.
+    /// </summary>
     private static StreamGeometry Arco(Point inicio, Point fim, double raio)
     {
         var geometria = new StreamGeometry();
@@ -77,7 +87,9 @@ public class TachometerUI : Control
         return geometria;
     }
 
-    /// <summary>Writes the text centred on the point's x, its top at the point's y.</summary>
+    /// <summary>
+    /// Writes the text centred on the point's x, its top at the point's y.
+    /// </summary>
     private static void Escrever(DrawingContext context, string texto, double tamanho, Point ponto)
     {
         var formatado = new FormattedText(texto, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, Typeface.Default, tamanho, Texto);

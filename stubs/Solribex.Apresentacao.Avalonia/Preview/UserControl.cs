@@ -10,7 +10,9 @@ namespace Solribex.Apresentacao.Avalonia.Preview;
 /// </summary>
 public interface IModeloApresentacao<in TParametro>
 {
-    /// <summary>Raised when the model leaves the screen.</summary>
+    /// <summary>
+    /// Raised when the model leaves the screen.
+    /// </summary>
     event EventHandler? Voltar;
 
     void Inicializar(TParametro parametro);

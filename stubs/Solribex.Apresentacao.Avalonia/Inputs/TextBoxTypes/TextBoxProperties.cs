@@ -108,7 +108,9 @@ public abstract class TextBoxProperties : UserControl
     public double VWidth { get => GetValue(VWidthProperty); set => SetValue(VWidthProperty, value); }
     public bool VAcceptNegative { get => GetValue(VAcceptNegativeProperty); set => SetValue(VAcceptNegativeProperty, value); }
 
-    /// <summary>The inner box the operator types in.</summary>
+    /// <summary>
+    /// The inner box the operator types in.
+    /// </summary>
     protected TextBox CaixaTexto { get; }
 
     protected abstract void AoMudarTexto(string? texto);

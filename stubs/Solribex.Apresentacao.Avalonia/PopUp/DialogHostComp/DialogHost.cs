@@ -107,7 +107,9 @@ public class DialogHost : Panel
         });
     }
 
-    /// <summary>Lets a dialog content that is a control be shown again on the next opening.</summary>
+    /// <summary>
+    /// Lets a dialog content that is a control be shown again on the next opening.
+    /// </summary>
     private void Esvaziar()
     {
         if (_apresentador != null)
