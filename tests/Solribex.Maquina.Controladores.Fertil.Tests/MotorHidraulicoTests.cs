@@ -28,6 +28,7 @@ public class MotorHidraulicoTests
 
         Assert.Equal("20", tela.Caixa("Pulsos por volta").TextoDigitado());
         tela.Digitar(tela.Caixa("Pulsos por volta"), "36");
+        tela.Digitar(tela.Caixa("Potência inicial (%)"), "0");
         tela.Digitar(tela.Caixa("Derivativa"), "3");
 
         EscolherMotor(2);
@@ -43,10 +44,12 @@ public class MotorHidraulicoTests
         Assert.True(tela.Fechada);
 
         var motores = tela.Controlador.LerConfiguracao(tela.Controlador.Controladores[0]).Motores;
-        Assert.Equal((36f, 1.2f, 3f), (motores[0].PulsosPorVolta, motores[0].Proporcional, motores[0].Derivativa));
+        Assert.Equal((36f, 0f, 1.2f, 3f), (motores[0].PulsosPorVolta, motores[0].PotenciaInicial,
+            motores[0].Proporcional, motores[0].Derivativa));
         Assert.Equal((20f, 15f, 4f), (motores[1].PulsosPorVolta, motores[1].PotenciaInicial, motores[1].Proporcional));
         tela = tela.Reabrir<ApresentacaoConfiguracaoFertilMotorHidraulico>();
         Assert.Equal("36", tela.Caixa("Pulsos por volta").TextoDigitado());
+        Assert.Equal("0", tela.Caixa("Potência inicial (%)").TextoDigitado());
         EscolherMotor(2);
         Assert.Equal("4", tela.Caixa("Proporcional").TextoDigitado());
 
