@@ -33,7 +33,8 @@ public static class Program
         _tela = ProcurarTela(args.FirstOrDefault());
         if (_tela == null)
         {
-            Console.Error.WriteLine("Informe uma tela: " + string.Join(", ", Telas.Registrations.Select(r => r.Tipo.Name)));
+            Console.Error.WriteLine(
+                "Informe uma tela: " + string.Join(", ", Telas.Registrations.Select(r => r.Tipo.Name)));
             return 1;
         }
         return AppBuilder.Configure<App>().UsePlatformDetect().WithInterFont().StartWithClassicDesktopLifetime(args);
@@ -63,7 +64,8 @@ public static class Program
     private static string Arquivo() =>
         Environment.GetEnvironmentVariable(VariavelArquivo) is { Length: > 0 } arquivo
             ? arquivo
-            : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "controlador-fertil.json");
+            : Path.Combine(
+                Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "controlador-fertil.json");
 
     public class App : Application
     {

@@ -1,7 +1,6 @@
 using System;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Solribex.Apresentacao.Avalonia.Preview;
-using Solribex.Maquina.Controladores.ModeloAplicacao;
 
 namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 

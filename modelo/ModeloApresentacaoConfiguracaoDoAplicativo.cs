@@ -8,7 +8,8 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 /// The application's system information, over every controller, and the parameters of the motor
 /// test, saved to each of them. The view's names stand for the shared members.
 /// </summary>
-public class ModeloApresentacaoConfiguracaoDoAplicativo : ModeloApresentacaoParametrosDoTesteDoMotor<IdentidadeTipoControlador[]>
+public class ModeloApresentacaoConfiguracaoDoAplicativo
+    : ModeloApresentacaoParametrosDoTesteDoMotor<IdentidadeTipoControlador[]>
 {
     public string TextoTipoDeControle => TipoDeControle;
 

@@ -36,15 +36,35 @@ public class ModeloApresentacaoConfiguracaoMotorHidraulico : ModeloApresentacaoB
     }
 
     // An empty box (null) leaves the value the controller keeps when saved.
-    public float? PulsosPorVolta { get => _motorAtual?.PulsosPorVolta; set { if (_motorAtual != null) _motorAtual.PulsosPorVolta = value; } }
+    public float? PulsosPorVolta
+    {
+        get => _motorAtual?.PulsosPorVolta;
+        set { if (_motorAtual != null) _motorAtual.PulsosPorVolta = value; }
+    }
 
-    public float PotenciaInicial { get => _motorAtual?.PotenciaInicial ?? 0f; set { if (_motorAtual != null) _motorAtual.PotenciaInicial = value; } }
+    public float PotenciaInicial
+    {
+        get => _motorAtual?.PotenciaInicial ?? 0f;
+        set { if (_motorAtual != null) _motorAtual.PotenciaInicial = value; }
+    }
 
-    public float? Proporcional { get => _motorAtual?.Proporcional; set { if (_motorAtual != null) _motorAtual.Proporcional = value; } }
+    public float? Proporcional
+    {
+        get => _motorAtual?.Proporcional;
+        set { if (_motorAtual != null) _motorAtual.Proporcional = value; }
+    }
 
-    public float? Integral { get => _motorAtual?.Integral; set { if (_motorAtual != null) _motorAtual.Integral = value; } }
+    public float? Integral
+    {
+        get => _motorAtual?.Integral;
+        set { if (_motorAtual != null) _motorAtual.Integral = value; }
+    }
 
-    public float? Derivativa { get => _motorAtual?.Derivativa; set { if (_motorAtual != null) _motorAtual.Derivativa = value; } }
+    public float? Derivativa
+    {
+        get => _motorAtual?.Derivativa;
+        set { if (_motorAtual != null) _motorAtual.Derivativa = value; }
+    }
 
     public ICommand ComandoSalvar { get; }
 

@@ -64,7 +64,11 @@ public class ModeloApresentacaoConfiguracaoMotorPosicional : ModeloApresentacaoB
     /// </summary>
     public bool HabilitarSalvar =>
         SecaoSelecionada != null && ProdutoSelecionado != null
-        && Parametros is { Proporcional: not null, IntegralR: not null, IntegralF: not null, DerivaR: not null, DerivaF: not null, PulsosVolta: not null, MinimoInicial: not null };
+        && Parametros is
+        {
+            Proporcional: not null, IntegralR: not null, IntegralF: not null, DerivaR: not null,
+            DerivaF: not null, PulsosVolta: not null, MinimoInicial: not null
+        };
 
     public ICommand ComandoSalvar { get; }
 
@@ -91,11 +95,13 @@ public class ModeloApresentacaoConfiguracaoMotorPosicional : ModeloApresentacaoB
             Parametros = new ParametrosMotorPosicional();
             return;
         }
-        Parametros = Controlador.LerConfiguracao(Parametro).MotoresPosicionais.FirstOrDefault(p => p.Secao == secao && p.Produto == produto)
+        Parametros = Controlador.LerConfiguracao(Parametro).MotoresPosicionais
+                         .FirstOrDefault(p => p.Secao == secao && p.Produto == produto)
                      ?? new ParametrosMotorPosicional { Secao = secao, Produto = produto };
     }
 
-    private void AoMudarParametro(object? sender, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(HabilitarSalvar));
+    private void AoMudarParametro(object? sender, PropertyChangedEventArgs e) =>
+        OnPropertyChanged(nameof(HabilitarSalvar));
 
     private void Salvar()
     {

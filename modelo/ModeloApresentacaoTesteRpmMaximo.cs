@@ -38,11 +38,23 @@ public class ModeloApresentacaoTesteRpmMaximo : ModeloApresentacaoBase<Identidad
     /// </summary>
     public event EventHandler? EventoTesteInicializado;
 
-    public List<ConfiguracaoProduto> ColecaoProdutos { get => _colecaoProdutos; private set => SetProperty(ref _colecaoProdutos, value); }
+    public List<ConfiguracaoProduto> ColecaoProdutos
+    {
+        get => _colecaoProdutos;
+        private set => SetProperty(ref _colecaoProdutos, value);
+    }
 
-    public List<MotorTeste> ColecaoMotores { get => _colecaoMotores; private set => SetProperty(ref _colecaoMotores, value); }
+    public List<MotorTeste> ColecaoMotores
+    {
+        get => _colecaoMotores;
+        private set => SetProperty(ref _colecaoMotores, value);
+    }
 
-    public ConfiguracaoProduto? ProdutoSelecionado { get => _produtoSelecionado; set => SetProperty(ref _produtoSelecionado, value); }
+    public ConfiguracaoProduto? ProdutoSelecionado
+    {
+        get => _produtoSelecionado;
+        set => SetProperty(ref _produtoSelecionado, value);
+    }
 
     public MotorTeste? MotorSelecionado { get => _motorSelecionado; set => SetProperty(ref _motorSelecionado, value); }
 
@@ -110,7 +122,8 @@ public class ModeloApresentacaoTesteRpmMaximo : ModeloApresentacaoBase<Identidad
     {
         var configuracao = Controlador.LerConfiguracao(Parametro);
         ColecaoProdutos = configuracao.Produtos;
-        ColecaoMotores = configuracao.Motores.Select((_, indice) => new MotorTeste(indice, string.Format(CultureInfo.CurrentCulture, StringsFertil.MotorNumero, indice + 1))).ToList();
+        ColecaoMotores = configuracao.Motores.Select((_, indice) => new MotorTeste(
+            indice, string.Format(CultureInfo.CurrentCulture, StringsFertil.MotorNumero, indice + 1))).ToList();
         ProdutoSelecionado = ColecaoProdutos.FirstOrDefault();
         MotorSelecionado = ColecaoMotores.FirstOrDefault();
         UpdateRpmMaximoSelecionado();

@@ -62,7 +62,8 @@ public class ModeloApresentacaoTesteVolume : ModeloApresentacaoBase<IdentidadeTi
     /// <summary>
     /// Kilograms one turn of the chosen motor delivers of the chosen product.
     /// </summary>
-    public float CalibracaoAtual => _configuracao.Calibracao(Produtos.IndexOf(_produtoSelecionado ?? string.Empty), IndiceMotor);
+    public float CalibracaoAtual =>
+        _configuracao.Calibracao(Produtos.IndexOf(_produtoSelecionado ?? string.Empty), IndiceMotor);
 
     public float? PesoDesejado
     {

@@ -36,7 +36,8 @@ public class ModeloApresentacaoVelocidadeSimulada : ModeloApresentacaoBase<Ident
 
     public ModeloApresentacaoVelocidadeSimulada()
     {
-        AlterarVelocidadeCommand = new RelayCommand<string>(passo => AlterarVelocidade(float.Parse(passo!, CultureInfo.InvariantCulture)));
+        AlterarVelocidadeCommand =
+            new RelayCommand<string>(passo => AlterarVelocidade(float.Parse(passo!, CultureInfo.InvariantCulture)));
         SelecionarDoseCommand = new RelayCommand<float>(SelecionarDose);
         LigarDesligarCommand = new RelayCommand(LigarDesligar);
         VoltarCommand = new RelayCommand(VoltarTela);
@@ -137,7 +138,8 @@ public class ModeloApresentacaoVelocidadeSimulada : ModeloApresentacaoBase<Ident
     /// </summary>
     public void AlterarComandoVelocidadeSimulada()
     {
-        Controlador.AlterarVelocidadeSimulada(Parametro, new ComandoVelocidadeSimulada(VelocidadeSimulada, Secoes.Select(s => s.Status).ToList()));
+        Controlador.AlterarVelocidadeSimulada(
+            Parametro, new ComandoVelocidadeSimulada(VelocidadeSimulada, Secoes.Select(s => s.Status).ToList()));
         LarguraAplicacao = LarguraDasSecoesLigadas();
         if (Trabalhando)
         {
@@ -200,7 +202,8 @@ public class ModeloApresentacaoVelocidadeSimulada : ModeloApresentacaoBase<Ident
     }
 
     private void AcionarMotor() =>
-        Controlador.AcionarMotorPorRotacao(Parametro, Motor, RotacaoParaDose(_dose, VelocidadeSimulada, LarguraAplicacao, PesoCalibracao));
+        Controlador.AcionarMotorPorRotacao(
+            Parametro, Motor, RotacaoParaDose(_dose, VelocidadeSimulada, LarguraAplicacao, PesoCalibracao));
 
     private void AtualizarLeituras(object? sender, EventArgs e)
     {

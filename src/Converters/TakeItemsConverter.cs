@@ -12,7 +12,8 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Conver
 public class TakeItemsConverter : IValueConverter
 {
     public object? Convert(object? value, Type targetType, object? parameter, CultureInfo culture) =>
-        (value as IEnumerable)?.Cast<object>().Take(System.Convert.ToInt32(parameter, CultureInfo.InvariantCulture)).ToList();
+        (value as IEnumerable)?.Cast<object>()
+            .Take(System.Convert.ToInt32(parameter, CultureInfo.InvariantCulture)).ToList();
 
     public object? ConvertBack(object? value, Type targetType, object? parameter, CultureInfo culture) =>
         throw new NotSupportedException();

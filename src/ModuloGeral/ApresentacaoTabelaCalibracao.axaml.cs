@@ -7,7 +7,8 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
 /// <summary>
 ///     Apresenta a tabela de calibração do controlador: a calibração de cada produto em cada motor.
 /// </summary>
-public partial class ApresentacaoTabelaCalibracao : UserControl<ModeloApresentacaoTabelaCalibracao, IdentidadeTipoControlador, Void>
+public partial class ApresentacaoTabelaCalibracao
+    : UserControl<ModeloApresentacaoTabelaCalibracao, IdentidadeTipoControlador, Void>
 {
     public ApresentacaoTabelaCalibracao()
     {

@@ -76,7 +76,8 @@ public partial class ApresentacaoTesteRpmMaximo : UserControl<ModeloApresentacao
         // be reachable in this control's name scope. If it is not, No leaves the dialog open.
         // A binding made in code finds names only in the name scope it is given.
         var escopo = new System.WeakReference<INameScope>(NameScope.GetNameScope(this)!);
-        botaoNao.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = NomeDialogo, NameScope = escopo });
+        botaoNao.Bind(Button.CommandProperty,
+            new Binding("CloseDialogCommand") { ElementName = NomeDialogo, NameScope = escopo });
 
         var botaoSim = new VButton
         {
@@ -92,7 +93,8 @@ public partial class ApresentacaoTesteRpmMaximo : UserControl<ModeloApresentacao
             VTextVerticalAlignment = VerticalAlignment.Center,
             Width = 350
         };
-        botaoSim.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = NomeDialogo, NameScope = escopo });
+        botaoSim.Bind(Button.CommandProperty,
+            new Binding("CloseDialogCommand") { ElementName = NomeDialogo, NameScope = escopo });
         // Yes also binds to CloseDialogCommand, so closing and starting the test are separate
         // actions; the tap handler adds the start on top of the close. Listening with Direct and
         // Bubble lets the handler run whether the tap is raised on the button itself or bubbles up

@@ -102,7 +102,11 @@ public partial class ApresentacaoTesteVolume : UserControl<ModeloApresentacaoTes
         // The button both runs its Click handler and executes CloseDialogCommand, resolved by name
         // from the element called "PerigoPopUp", so the danger box closes as the confirmation
         // dialog opens.
-        botao.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = "PerigoPopUp", NameScope = new System.WeakReference<INameScope>(NameScope.GetNameScope(this)) });
+        botao.Bind(Button.CommandProperty, new Binding("CloseDialogCommand")
+        {
+            ElementName = "PerigoPopUp",
+            NameScope = new System.WeakReference<INameScope>(NameScope.GetNameScope(this))
+        });
         painel.Children.Add(botao);
 
         return borda;

@@ -401,7 +401,8 @@ public partial class ApresentacaoTesteVolume : UserControl<ModeloApresentacaoTes
     /// <summary>
     /// The attention popup: Cancelar only closes it; Testar starts the test and closes it.
     /// </summary>
-    private IDataTemplate CriarPopUpAtencaoVolume() => new FuncDataTemplate<object>((_, _) => CriarConteudoAtencaoVolume());
+    private IDataTemplate CriarPopUpAtencaoVolume() =>
+        new FuncDataTemplate<object>((_, _) => CriarConteudoAtencaoVolume());
 
     private Control CriarConteudoAtencaoVolume()
     {

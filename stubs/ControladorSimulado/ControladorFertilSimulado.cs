@@ -55,10 +55,12 @@ public class ControladorFertilSimulado : IControladorFertil
         _configuracoes[controlador.Endereco] = Copiar(configuracao);
         var pasta = Path.GetDirectoryName(Path.GetFullPath(_arquivo))!;
         Directory.CreateDirectory(pasta);
-        File.WriteAllText(_arquivo, JsonSerializer.Serialize(_configuracoes, new JsonSerializerOptions { WriteIndented = true }));
+        File.WriteAllText(
+            _arquivo, JsonSerializer.Serialize(_configuracoes, new JsonSerializerOptions { WriteIndented = true }));
     }
 
-    public void AcionarMotorPorRotacao(IdentidadeTipoControlador controlador, int motor, float rpm, float? voltas = null) =>
+    public void AcionarMotorPorRotacao(
+        IdentidadeTipoControlador controlador, int motor, float rpm, float? voltas = null) =>
         Acionar(controlador, motor, Math.Min(rpm, RotacaoMaxima), voltas);
 
     public void AcionarMotorPorPotencia(IdentidadeTipoControlador controlador, int motor, float potencia) =>
@@ -128,7 +130,10 @@ public class ControladorFertilSimulado : IControladorFertil
     /// </summary>
     private static Dictionary<byte, ConfiguracaoControlador> ConfiguracaoDeFabrica()
     {
-        ConfiguracaoMotor NovoMotor() => new() { PulsosPorVolta = 20f, PotenciaInicial = 15f, Proporcional = 1.2f, Integral = 0.4f, Derivativa = 0.05f };
+        ConfiguracaoMotor NovoMotor() => new()
+        {
+            PulsosPorVolta = 20f, PotenciaInicial = 15f, Proporcional = 1.2f, Integral = 0.4f, Derivativa = 0.05f
+        };
         ConfiguracaoProduto NovoProduto(string nome, float calibracao, int motores) =>
             new() { Nome = nome, CalibracaoPorMotor = Enumerable.Repeat(calibracao, motores).ToList() };
 
@@ -195,13 +200,17 @@ public class ControladorFertilSimulado : IControladorFertil
     /// </summary>
     public AngulosSensorDeProfundidade LerAngulosSensorDeProfundidade(IdentidadeTipoControlador controlador)
     {
-        var inclinacaoDoBraco = Math.Asin(Math.Clamp(ProfundidadeDoImplemento / ComprimentoDoBraco, -1f, 1f)) * 180d / Math.PI;
-        return new AngulosSensorDeProfundidade(InclinacaoDoTrator, (float)Math.Round(InclinacaoDoTrator + inclinacaoDoBraco, 1));
+        var inclinacaoDoBraco =
+            Math.Asin(Math.Clamp(ProfundidadeDoImplemento / ComprimentoDoBraco, -1f, 1f)) * 180d / Math.PI;
+        return new AngulosSensorDeProfundidade(
+            InclinacaoDoTrator, (float)Math.Round(InclinacaoDoTrator + inclinacaoDoBraco, 1));
     }
 
     public void AlterarVelocidadeSimulada(IdentidadeTipoControlador controlador, ComandoVelocidadeSimulada comando) =>
         _velocidadesSimuladas[controlador.Endereco] = comando with { Secoes = comando.Secoes.ToList() };
 
     public ComandoVelocidadeSimulada LerVelocidadeSimulada(IdentidadeTipoControlador controlador) =>
-        _velocidadesSimuladas.TryGetValue(controlador.Endereco, out var comando) ? comando : new ComandoVelocidadeSimulada(0f, new List<bool>());
+        _velocidadesSimuladas.TryGetValue(controlador.Endereco, out var comando)
+            ? comando
+            : new ComandoVelocidadeSimulada(0f, new List<bool>());
 }

@@ -40,6 +40,7 @@ public class ConfiguracaoControladorTests
         tela.Digitar(tela.Achar<TextBoxProperties>("TextBoxGirosNoTesteDoMotor"), "77");
         tela.Clicar(tela.Achar<VButton>(b => b.VText == "Voltar"));
         Assert.True(tela.Fechada);
-        Assert.Equal("20", tela.Reabrir<ApresentacaoConfiguracaoControlaodor>().Achar<TextBoxProperties>("TextBoxGirosNoTesteDoMotor").TextoDigitado());
+        var reaberta = tela.Reabrir<ApresentacaoConfiguracaoControlaodor>();
+        Assert.Equal("20", reaberta.Achar<TextBoxProperties>("TextBoxGirosNoTesteDoMotor").TextoDigitado());
     }
 }

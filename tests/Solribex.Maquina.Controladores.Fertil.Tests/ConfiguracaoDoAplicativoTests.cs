@@ -39,6 +39,7 @@ public class ConfiguracaoDoAplicativoTests
         reaberta.Digitar(reaberta.Achar<TextBoxProperties>("TextBoxGirosNoTesteDoMotor"), "77");
         reaberta.Clicar(reaberta.Achar<VButton>(b => b.VText == "Voltar"));
         Assert.True(reaberta.Fechada);
-        Assert.Equal(25, reaberta.Controlador.LerConfiguracao(reaberta.Controlador.Controladores[1]).GirosNoTesteDoMotor);
+        Assert.Equal(
+            25, reaberta.Controlador.LerConfiguracao(reaberta.Controlador.Controladores[1]).GirosNoTesteDoMotor);
     }
 }

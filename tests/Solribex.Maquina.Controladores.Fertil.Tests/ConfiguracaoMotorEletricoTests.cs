@@ -49,7 +49,8 @@ public class ConfiguracaoMotorEletricoTests
         reaberta.Digitar(Caixas(reaberta)[0], "9");
         reaberta.Clicar(reaberta.Achar<VButton>(b => b.VText == "Voltar"));
         Assert.True(reaberta.Fechada);
-        Assert.Equal(3f, reaberta.Controlador.LerConfiguracao(reaberta.Controlador.Controladores[0]).MotoresPosicionais.Single().Proporcional);
+        var configuracao = reaberta.Controlador.LerConfiguracao(reaberta.Controlador.Controladores[0]);
+        Assert.Equal(3f, configuracao.MotoresPosicionais.Single().Proporcional);
     }
 
     private static FloatNumericNullTextBox[] Caixas(Tela tela) =>
@@ -62,7 +63,8 @@ public class ConfiguracaoMotorEletricoTests
     {
         var combo = tela.Janela.GetVisualDescendants().OfType<VComboBox>().ElementAt(indice);
         tela.Clicar(combo);
-        var opcao = combo.GetRealizedContainers().OfType<ComboBoxItem>().First(c => Equals(c.Content?.ToString(), item));
+        var opcao =
+            combo.GetRealizedContainers().OfType<ComboBoxItem>().First(c => Equals(c.Content?.ToString(), item));
         var lista = TopLevel.GetTopLevel(opcao)!;
         var centro = opcao.TranslatePoint(new Point(opcao.Bounds.Width / 2, opcao.Bounds.Height / 2), lista)!.Value;
         lista.MouseDown(centro, MouseButton.Left);

@@ -24,7 +24,8 @@ public class ConverterKgToStringTests
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         try
         {
-            Assert.Equal(new Kilogram(3.25f), _conversor.ConvertBack("3.25", typeof(Kilogram), null, CultureInfo.InvariantCulture));
+            var lido = _conversor.ConvertBack("3.25", typeof(Kilogram), null, CultureInfo.InvariantCulture);
+            Assert.Equal(new Kilogram(3.25f), lido);
         }
         finally
         {
@@ -32,7 +33,9 @@ public class ConverterKgToStringTests
         }
         Assert.Equal(Kilogram.Zero, _conversor.ConvertBack("", typeof(Kilogram), null, CultureInfo.InvariantCulture));
         Assert.Equal(Kilogram.Zero, _conversor.ConvertBack(null, typeof(Kilogram), null, CultureInfo.InvariantCulture));
-        Assert.Equal(Kilogram.Zero, _conversor.ConvertBack(3.25f, typeof(Kilogram), null, CultureInfo.InvariantCulture));
-        Assert.Equal(Kilogram.Zero, _conversor.ConvertBack("abc", typeof(Kilogram), null, CultureInfo.InvariantCulture));
+        Assert.Equal(
+            Kilogram.Zero, _conversor.ConvertBack(3.25f, typeof(Kilogram), null, CultureInfo.InvariantCulture));
+        Assert.Equal(
+            Kilogram.Zero, _conversor.ConvertBack("abc", typeof(Kilogram), null, CultureInfo.InvariantCulture));
     }
 }

@@ -11,7 +11,8 @@ public class ProgramTests
     [Fact]
     public void AchaATelaPeloNomeDaClasse()
     {
-        Assert.Equal(typeof(ApresentacaoConfiguracaoControlaodor), Program.ProcurarTela("ApresentacaoConfiguracaoControlaodor"));
+        Assert.Equal(
+            typeof(ApresentacaoConfiguracaoControlaodor), Program.ProcurarTela("ApresentacaoConfiguracaoControlaodor"));
     }
 
     [Fact]

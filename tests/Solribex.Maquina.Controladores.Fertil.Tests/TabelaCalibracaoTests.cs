@@ -4,7 +4,6 @@ using Avalonia.Headless.XUnit;
 using Avalonia.VisualTree;
 using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Apresentacao.Avalonia.Inputs.TextBoxTypes;
-using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 using Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral;
 using Xunit;
 
@@ -13,7 +12,8 @@ namespace Solribex.Maquina.Controladores.Fertil.Tests;
 public class TabelaCalibracaoTests
 {
     private static string[] Linhas(Tela tela) =>
-        tela.Achar<ItemsControl>("Tabela").GetVisualDescendants().OfType<Border>().Where(linha => linha.Child is StackPanel)
+        tela.Achar<ItemsControl>("Tabela").GetVisualDescendants().OfType<Border>()
+            .Where(linha => linha.Child is StackPanel)
             .Select(linha => string.Join(" ", linha.GetVisualDescendants().OfType<TextBlock>().Select(t => t.Text)))
             .ToArray();
 
@@ -26,9 +26,9 @@ public class TabelaCalibracaoTests
         var teste = tabela.Reabrir<ApresentacaoTesteCalibracao>();
         teste.Digitar(teste.Achar<TextBoxProperties>("TextBoxPesoColetado"), "5");
         teste.Clicar(teste.Achar<VButton>("NovoButton"));
-        teste.Clicar(teste.Achar<DialogHost>("NovoTeste").GetVisualDescendants().OfType<VButton>().First(b => b.VText == "Sim"));
+        teste.Responder("NovoTeste", "Sim");
         teste.Clicar(teste.Achar<VButton>("SalvarButton"));
-        teste.Clicar(teste.Achar<DialogHost>("SalvarTeste").GetVisualDescendants().OfType<VButton>().First(b => b.VText == "Salvar"));
+        teste.Responder("SalvarTeste", "Salvar");
 
         var reaberta = teste.Reabrir<ApresentacaoTabelaCalibracao>();
         Assert.Equal($"Produto 1 {0.25f:F3} {0.3f:F3}", Linhas(reaberta)[0]);

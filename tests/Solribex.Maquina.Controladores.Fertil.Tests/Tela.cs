@@ -8,7 +8,9 @@ using Avalonia.Input;
 using Avalonia.LogicalTree;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
+using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Apresentacao.Avalonia.Inputs.TextBoxTypes;
+using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 using Solribex.Maquina.Controladores.Apresentacao.Fertil.Aplicativo;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Solribex.Maquina.Controladores.Simulado;
@@ -63,7 +65,8 @@ public sealed class Tela
 
     public void Clicar(Control controle)
     {
-        var centro = controle.TranslatePoint(new Point(controle.Bounds.Width / 2, controle.Bounds.Height / 2), Janela)!.Value;
+        var centro =
+            controle.TranslatePoint(new Point(controle.Bounds.Width / 2, controle.Bounds.Height / 2), Janela)!.Value;
         Janela.MouseDown(centro, MouseButton.Left);
         Janela.MouseUp(centro, MouseButton.Left);
         Dispatcher.UIThread.RunJobs();
@@ -81,6 +84,12 @@ public sealed class Tela
         Janela.KeyTextInput(texto);
         Dispatcher.UIThread.RunJobs();
     }
+
+    /// <summary>
+    /// Presses the button of that text on the named popup.
+    /// </summary>
+    public void Responder(string popUp, string botao) =>
+        Clicar(Achar<DialogHost>(popUp).GetVisualDescendants().OfType<VButton>().First(b => b.VText == botao));
 
     /// <summary>
     /// Lets simulated time pass on the device, step by step as the start's timer does.
@@ -105,7 +114,8 @@ public static class Caixas
     /// <summary>
     /// What the box inside a typed text box shows.
     /// </summary>
-    public static string? TextoDigitado(this Control controle) => controle.GetVisualDescendants().OfType<TextBox>().First().Text;
+    public static string? TextoDigitado(this Control controle) =>
+        controle.GetVisualDescendants().OfType<TextBox>().First().Text;
 
     /// <summary>
     /// The typed text box the screen describes so.

@@ -18,22 +18,19 @@ public class TesteCalibracaoTests
 {
     private static readonly IdentidadeTipoControlador Controlador1 = new(1);
 
-    private static void Responder(Tela tela, string popUp, string botao) =>
-        tela.Clicar(tela.Achar<DialogHost>(popUp).GetVisualDescendants().OfType<VButton>().First(b => b.VText == botao));
-
     private static void Iniciar(Tela tela, string resposta)
     {
         tela.Clicar(tela.Achar<VButton>("IniciarButton"));
-        Responder(tela, "PerigoPopUp", "Estou ciente");
+        tela.Responder("PerigoPopUp", "Estou ciente");
         Assert.False(tela.Achar<VButton>("IniciarButton").IsEffectivelyEnabled);
-        Responder(tela, "IniciarTestePopup", resposta);
+        tela.Responder("IniciarTestePopup", resposta);
     }
 
     private static void Registrar(Tela tela, string peso)
     {
         tela.Digitar(tela.Achar<TextBoxProperties>("TextBoxPesoColetado"), peso);
         tela.Clicar(tela.Achar<VButton>("NovoButton"));
-        Responder(tela, "NovoTeste", "Sim");
+        tela.Responder("NovoTeste", "Sim");
     }
 
     private static string Texto(Tela tela, string nome) => tela.Achar<TextBlock>(nome).Text!;
@@ -62,8 +59,9 @@ public class TesteCalibracaoTests
         Assert.Equal("2", Texto(tela, "QuantidadeDeTestes"));
         Assert.Equal(9.5f.ToString("F2"), Texto(tela, "MediaColetada"));
         tela.Clicar(tela.Achar<VButton>("SalvarButton"));
-        Responder(tela, "SalvarTeste", "Salvar");
-        Assert.Equal(new[] { 0.45f, 9.5f / 20 }, tela.Controlador.LerConfiguracao(Controlador1).Produtos[1].CalibracaoPorMotor);
+        tela.Responder("SalvarTeste", "Salvar");
+        Assert.Equal(
+            new[] { 0.45f, 9.5f / 20 }, tela.Controlador.LerConfiguracao(Controlador1).Produtos[1].CalibracaoPorMotor);
 
         var reaberta = tela.Reabrir<ApresentacaoTesteCalibracao>();
         reaberta.Achar<VComboBox>("ComboProduto").SelectedIndex = 1;
@@ -91,7 +89,7 @@ public class TesteCalibracaoTests
         Registrar(tela, "4");
         Assert.Equal("1", Texto(tela, "QuantidadeDeTestes"));
         tela.Clicar(tela.Achar<VButton>("ZerarButton"));
-        Responder(tela, "ZerarTeste", "Sim");
+        tela.Responder("ZerarTeste", "Sim");
         Assert.Equal("0", Texto(tela, "QuantidadeDeTestes"));
     }
 }

@@ -19,7 +19,8 @@ public class TesteRpmMaximoTests
     {
         var tela = Tela.Abrir<ApresentacaoTesteRpmMaximo>();
         EscolherOSegundo(tela);
-        var botoes = new[] { "Parar", "Iniciar", "Salvar", "Voltar" }.Select(t => tela.Achar<VButton>(b => b.VText == t)).ToArray();
+        var botoes = new[] { "Parar", "Iniciar", "Salvar", "Voltar" }
+            .Select(t => tela.Achar<VButton>(b => b.VText == t)).ToArray();
         var motor = () => tela.Controlador.LerMotor(tela.Controlador.Controladores[0], 1);
 
         tela.Clicar(botoes[1]);
@@ -70,5 +71,6 @@ public class TesteRpmMaximoTests
     /// The present RPM and the maximum one, as shown.
     /// </summary>
     private static string[] Rpms(Tela tela) =>
-        tela.Janela.GetVisualDescendants().OfType<TextBlock>().Where(t => t.FontSize == 88).Select(t => t.Text!).ToArray();
+        tela.Janela.GetVisualDescendants().OfType<TextBlock>()
+            .Where(t => t.FontSize == 88).Select(t => t.Text!).ToArray();
 }

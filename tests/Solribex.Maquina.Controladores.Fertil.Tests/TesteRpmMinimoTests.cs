@@ -15,7 +15,8 @@ public class TesteRpmMinimoTests
         var tela = Tela.Abrir<ApresentacaoTesteRpmMinimo>();
         var controlador = tela.Controlador.Controladores[0];
         var potenciaInicial = tela.Controlador.LerConfiguracao(controlador).Motores[0].PotenciaInicial;
-        var esperado = (potenciaInicial / 100f * ControladorFertilSimulado.RotacaoMaxima).ToString("F0", CultureInfo.InvariantCulture);
+        var esperado = (potenciaInicial / 100f * ControladorFertilSimulado.RotacaoMaxima)
+            .ToString("F0", CultureInfo.InvariantCulture);
         var atual = tela.Achar<TextBlock>("TextVelocidadeLeitalAtual");
 
         Assert.Equal(esperado, tela.Achar<TextBlock>("TextRPM").Text);

@@ -61,7 +61,8 @@ public class VelocidadeSimuladaTests
         var real = tela.Achar<TextBlock>(t => t.FontWeight == FontWeight.Bold && t.FontSize == 32);
         Assert.Equal(200d, double.Parse(real.Text!, CultureInfo.CurrentCulture), 0);
         Assert.Equal(Color.FromUInt32(0xFF76FD9Eu), ((ISolidColorBrush)real.Foreground!).Color);
-        Assert.InRange(double.Parse(tela.Achar<TextBlock>("TextBlockProdutoTanque").Text!, CultureInfo.CurrentCulture), 499d, 499.8d);
+        var tanque = double.Parse(tela.Achar<TextBlock>("TextBlockProdutoTanque").Text!, CultureInfo.CurrentCulture);
+        Assert.InRange(tanque, 499d, 499.8d);
 
         tela.Clicar(tela.Achar<CustomButton>("ButtonPower"));
         Assert.False(tela.Controlador.LerMotor(Primeiro, 0).Ligado);

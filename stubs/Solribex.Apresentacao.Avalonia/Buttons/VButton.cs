@@ -31,7 +31,8 @@ public class VButton : Button
     public static readonly StyledProperty<CornerRadius> VCornerRadiusProperty =
         AvaloniaProperty.Register<VButton, CornerRadius>(nameof(VCornerRadius));
     public static readonly StyledProperty<HorizontalAlignment> VTextHorizontalAlignmentProperty =
-        AvaloniaProperty.Register<VButton, HorizontalAlignment>(nameof(VTextHorizontalAlignment), HorizontalAlignment.Center);
+        AvaloniaProperty.Register<VButton, HorizontalAlignment>(
+            nameof(VTextHorizontalAlignment), HorizontalAlignment.Center);
     public static readonly StyledProperty<VerticalAlignment> VTextVerticalAlignmentProperty =
         AvaloniaProperty.Register<VButton, VerticalAlignment>(nameof(VTextVerticalAlignment), VerticalAlignment.Center);
     public static readonly StyledProperty<Thickness> VPaddingProperty =
@@ -73,15 +74,61 @@ public class VButton : Button
     public string? VText { get => GetValue(VTextProperty); set => SetValue(VTextProperty, value); }
     public double VFontSize { get => GetValue(VFontSizeProperty); set => SetValue(VFontSizeProperty, value); }
     public FontWeight VFontWeight { get => GetValue(VFontWeightProperty); set => SetValue(VFontWeightProperty, value); }
-    public IBrush? VNormalBackground { get => GetValue(VNormalBackgroundProperty); set => SetValue(VNormalBackgroundProperty, value); }
-    public IBrush? VNormalForeground { get => GetValue(VNormalForegroundProperty); set => SetValue(VNormalForegroundProperty, value); }
-    public IBrush? VPressedBackground { get => GetValue(VPressedBackgroundProperty); set => SetValue(VPressedBackgroundProperty, value); }
-    public IBrush? VPressedForeground { get => GetValue(VPressedForegroundProperty); set => SetValue(VPressedForegroundProperty, value); }
-    public IBrush? VNormalBorderBrush { get => GetValue(VNormalBorderBrushProperty); set => SetValue(VNormalBorderBrushProperty, value); }
-    public Thickness VBorderThickness { get => GetValue(VBorderThicknessProperty); set => SetValue(VBorderThicknessProperty, value); }
-    public CornerRadius VCornerRadius { get => GetValue(VCornerRadiusProperty); set => SetValue(VCornerRadiusProperty, value); }
-    public HorizontalAlignment VTextHorizontalAlignment { get => GetValue(VTextHorizontalAlignmentProperty); set => SetValue(VTextHorizontalAlignmentProperty, value); }
-    public VerticalAlignment VTextVerticalAlignment { get => GetValue(VTextVerticalAlignmentProperty); set => SetValue(VTextVerticalAlignmentProperty, value); }
+
+    public IBrush? VNormalBackground
+    {
+        get => GetValue(VNormalBackgroundProperty);
+        set => SetValue(VNormalBackgroundProperty, value);
+    }
+
+    public IBrush? VNormalForeground
+    {
+        get => GetValue(VNormalForegroundProperty);
+        set => SetValue(VNormalForegroundProperty, value);
+    }
+
+    public IBrush? VPressedBackground
+    {
+        get => GetValue(VPressedBackgroundProperty);
+        set => SetValue(VPressedBackgroundProperty, value);
+    }
+
+    public IBrush? VPressedForeground
+    {
+        get => GetValue(VPressedForegroundProperty);
+        set => SetValue(VPressedForegroundProperty, value);
+    }
+
+    public IBrush? VNormalBorderBrush
+    {
+        get => GetValue(VNormalBorderBrushProperty);
+        set => SetValue(VNormalBorderBrushProperty, value);
+    }
+
+    public Thickness VBorderThickness
+    {
+        get => GetValue(VBorderThicknessProperty);
+        set => SetValue(VBorderThicknessProperty, value);
+    }
+
+    public CornerRadius VCornerRadius
+    {
+        get => GetValue(VCornerRadiusProperty);
+        set => SetValue(VCornerRadiusProperty, value);
+    }
+
+    public HorizontalAlignment VTextHorizontalAlignment
+    {
+        get => GetValue(VTextHorizontalAlignmentProperty);
+        set => SetValue(VTextHorizontalAlignmentProperty, value);
+    }
+
+    public VerticalAlignment VTextVerticalAlignment
+    {
+        get => GetValue(VTextVerticalAlignmentProperty);
+        set => SetValue(VTextVerticalAlignmentProperty, value);
+    }
+
     public Thickness VPadding { get => GetValue(VPaddingProperty); set => SetValue(VPaddingProperty, value); }
     public Thickness VTextMargin { get => GetValue(VTextMarginProperty); set => SetValue(VTextMarginProperty, value); }
 

@@ -49,8 +49,18 @@ public class VStatusButton : Button
 
     public bool VIsChecked { get => GetValue(VIsCheckedProperty); set => SetValue(VIsCheckedProperty, value); }
     public string? VText { get => GetValue(VTextProperty); set => SetValue(VTextProperty, value); }
-    public double VTextFontSize { get => GetValue(VTextFontSizeProperty); set => SetValue(VTextFontSizeProperty, value); }
-    public TemplateType VTemplateType { get => GetValue(VTemplateTypeProperty); set => SetValue(VTemplateTypeProperty, value); }
+
+    public double VTextFontSize
+    {
+        get => GetValue(VTextFontSizeProperty);
+        set => SetValue(VTextFontSizeProperty, value);
+    }
+
+    public TemplateType VTemplateType
+    {
+        get => GetValue(VTemplateTypeProperty);
+        set => SetValue(VTemplateTypeProperty, value);
+    }
 
     protected override void OnPropertyChanged(AvaloniaPropertyChangedEventArgs change)
     {

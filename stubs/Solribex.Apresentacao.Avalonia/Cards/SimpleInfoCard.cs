@@ -33,7 +33,8 @@ public class SimpleInfoCard : UserControl
 
     public SimpleInfoCard()
     {
-        TextBlock Texto(StyledProperty<string?> texto, StyledProperty<double> tamanho, StyledProperty<FontWeight> peso) => new()
+        TextBlock Texto(
+            StyledProperty<string?> texto, StyledProperty<double> tamanho, StyledProperty<FontWeight> peso) => new()
         {
             [!TextBlock.TextProperty] = this[!texto],
             [!TextBlock.FontSizeProperty] = this[!tamanho],
@@ -66,12 +67,37 @@ public class SimpleInfoCard : UserControl
     /// <summary>
     /// This card has no image, so nothing shows either way.
     /// </summary>
-    public bool IsImageVisible { get => GetValue(IsImageVisibleProperty); set => SetValue(IsImageVisibleProperty, value); }
+    public bool IsImageVisible
+    {
+        get => GetValue(IsImageVisibleProperty);
+        set => SetValue(IsImageVisibleProperty, value);
+    }
 
     public string? FirstText { get => GetValue(FirstTextProperty); set => SetValue(FirstTextProperty, value); }
-    public double FirstTextFontSize { get => GetValue(FirstTextFontSizeProperty); set => SetValue(FirstTextFontSizeProperty, value); }
-    public FontWeight FirstTextFontWeight { get => GetValue(FirstTextFontWeightProperty); set => SetValue(FirstTextFontWeightProperty, value); }
+
+    public double FirstTextFontSize
+    {
+        get => GetValue(FirstTextFontSizeProperty);
+        set => SetValue(FirstTextFontSizeProperty, value);
+    }
+
+    public FontWeight FirstTextFontWeight
+    {
+        get => GetValue(FirstTextFontWeightProperty);
+        set => SetValue(FirstTextFontWeightProperty, value);
+    }
+
     public string? SecondText { get => GetValue(SecondTextProperty); set => SetValue(SecondTextProperty, value); }
-    public double SecondTextFontSize { get => GetValue(SecondTextFontSizeProperty); set => SetValue(SecondTextFontSizeProperty, value); }
-    public FontWeight SecondTextFontWeight { get => GetValue(SecondTextFontWeightProperty); set => SetValue(SecondTextFontWeightProperty, value); }
+
+    public double SecondTextFontSize
+    {
+        get => GetValue(SecondTextFontSizeProperty);
+        set => SetValue(SecondTextFontSizeProperty, value);
+    }
+
+    public FontWeight SecondTextFontWeight
+    {
+        get => GetValue(SecondTextFontWeightProperty);
+        set => SetValue(SecondTextFontWeightProperty, value);
+    }
 }

@@ -23,7 +23,8 @@ public class TachometerUI : Control
     public static readonly StyledProperty<double> ScaleProperty =
         AvaloniaProperty.Register<TachometerUI, double>(nameof(Scale), 1d);
 
-    private static readonly IPen Trilho = new ImmutablePen(new ImmutableSolidColorBrush(0xFF323232u), 2.4d, lineCap: PenLineCap.Round);
+    private static readonly IPen Trilho =
+        new ImmutablePen(new ImmutableSolidColorBrush(0xFF323232u), 2.4d, lineCap: PenLineCap.Round);
     private static readonly ImmutableSolidColorBrush Preenchido = new ImmutableSolidColorBrush(0xFF5DE4FFu);
     private static readonly IBrush Texto = new ImmutableSolidColorBrush(0xFFFFFFFFu);
 
@@ -59,19 +60,23 @@ public class TachometerUI : Control
         using var escala = context.PushTransform(Matrix.CreateScale(Scale, Scale));
         var centro = new Point(16.75d, 17d);
         const double raio = 14.5d;
-        Point NoArco(double fracao) => new(centro.X - raio * Math.Cos(fracao * Math.PI), centro.Y - raio * Math.Sin(fracao * Math.PI));
+        Point NoArco(double fracao) =>
+            new(centro.X - raio * Math.Cos(fracao * Math.PI), centro.Y - raio * Math.Sin(fracao * Math.PI));
 
         context.DrawGeometry(null, Trilho, Arco(NoArco(0d), NoArco(1d), raio));
         var faixa = MaxLimit - MinLimit;
         var fracao = faixa > 0d ? (Math.Clamp(Valor, MinLimit, Math.Min(MaxValor, MaxLimit)) - MinLimit) / faixa : 0d;
         if (fracao > 0d)
         {
-            context.DrawGeometry(null, new ImmutablePen(Preenchido, 2.4d, lineCap: PenLineCap.Round), Arco(NoArco(0d), NoArco(fracao), raio));
+            var pena = new ImmutablePen(Preenchido, 2.4d, lineCap: PenLineCap.Round);
+            context.DrawGeometry(null, pena, Arco(NoArco(0d), NoArco(fracao), raio));
         }
 
         Escrever(context, Valor.ToString("F0", CultureInfo.CurrentCulture), 8d, new Point(centro.X, centro.Y - 6d));
-        Escrever(context, MinLimit.ToString("F0", CultureInfo.CurrentCulture), 2.6d, new Point(NoArco(0d).X, centro.Y + 1.4d));
-        Escrever(context, MaxLimit.ToString("F0", CultureInfo.CurrentCulture), 2.6d, new Point(NoArco(1d).X, centro.Y + 1.4d));
+        var minimo = MinLimit.ToString("F0", CultureInfo.CurrentCulture);
+        Escrever(context, minimo, 2.6d, new Point(NoArco(0d).X, centro.Y + 1.4d));
+        var maximo = MaxLimit.ToString("F0", CultureInfo.CurrentCulture);
+        Escrever(context, maximo, 2.6d, new Point(NoArco(1d).X, centro.Y + 1.4d));
     }
 
     /// <summary>
@@ -92,7 +97,8 @@ public class TachometerUI : Control
     /// </summary>
     private static void Escrever(DrawingContext context, string texto, double tamanho, Point ponto)
     {
-        var formatado = new FormattedText(texto, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, Typeface.Default, tamanho, Texto);
+        var formatado = new FormattedText(
+            texto, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, Typeface.Default, tamanho, Texto);
         context.DrawText(formatado, new Point(ponto.X - formatado.Width / 2d, ponto.Y));
     }
 }

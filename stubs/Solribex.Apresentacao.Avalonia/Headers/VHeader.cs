@@ -59,7 +59,11 @@ public class VHeader : UserControl
         {
             [!WidthProperty] = this[!VTextsWidthProperty],
             Orientation = Orientation.Horizontal,
-            Children = { Texto(VFirstTextProperty, VIsFirstTextVisibleProperty), Texto(VSecondTextProperty, VIsSecondTextVisibleProperty) }
+            Children =
+            {
+                Texto(VFirstTextProperty, VIsFirstTextVisibleProperty),
+                Texto(VSecondTextProperty, VIsSecondTextVisibleProperty)
+            }
         };
         var icone = new Border
         {
@@ -84,18 +88,84 @@ public class VHeader : UserControl
 
     public string? VFirstText { get => GetValue(VFirstTextProperty); set => SetValue(VFirstTextProperty, value); }
     public string? VSecondText { get => GetValue(VSecondTextProperty); set => SetValue(VSecondTextProperty, value); }
-    public bool VIsFirstTextVisible { get => GetValue(VIsFirstTextVisibleProperty); set => SetValue(VIsFirstTextVisibleProperty, value); }
-    public bool VIsSecondTextVisible { get => GetValue(VIsSecondTextVisibleProperty); set => SetValue(VIsSecondTextVisibleProperty, value); }
-    public IBrush? VHeaderBackground { get => GetValue(VHeaderBackgroundProperty); set => SetValue(VHeaderBackgroundProperty, value); }
-    public double VHeaderHeight { get => GetValue(VHeaderHeightProperty); set => SetValue(VHeaderHeightProperty, value); }
-    public double VTextsFontSize { get => GetValue(VTextsFontSizeProperty); set => SetValue(VTextsFontSizeProperty, value); }
-    public FontWeight VTextsFontWeight { get => GetValue(VTextsFontWeightProperty); set => SetValue(VTextsFontWeightProperty, value); }
-    public IBrush? VTextsForeground { get => GetValue(VTextsForegroundProperty); set => SetValue(VTextsForegroundProperty, value); }
+
+    public bool VIsFirstTextVisible
+    {
+        get => GetValue(VIsFirstTextVisibleProperty);
+        set => SetValue(VIsFirstTextVisibleProperty, value);
+    }
+
+    public bool VIsSecondTextVisible
+    {
+        get => GetValue(VIsSecondTextVisibleProperty);
+        set => SetValue(VIsSecondTextVisibleProperty, value);
+    }
+
+    public IBrush? VHeaderBackground
+    {
+        get => GetValue(VHeaderBackgroundProperty);
+        set => SetValue(VHeaderBackgroundProperty, value);
+    }
+
+    public double VHeaderHeight
+    {
+        get => GetValue(VHeaderHeightProperty);
+        set => SetValue(VHeaderHeightProperty, value);
+    }
+
+    public double VTextsFontSize
+    {
+        get => GetValue(VTextsFontSizeProperty);
+        set => SetValue(VTextsFontSizeProperty, value);
+    }
+
+    public FontWeight VTextsFontWeight
+    {
+        get => GetValue(VTextsFontWeightProperty);
+        set => SetValue(VTextsFontWeightProperty, value);
+    }
+
+    public IBrush? VTextsForeground
+    {
+        get => GetValue(VTextsForegroundProperty);
+        set => SetValue(VTextsForegroundProperty, value);
+    }
+
     public double VTextsWidth { get => GetValue(VTextsWidthProperty); set => SetValue(VTextsWidthProperty, value); }
-    public double VIconsPartWidth { get => GetValue(VIconsPartWidthProperty); set => SetValue(VIconsPartWidthProperty, value); }
-    public Geometry? VButtonIconTwo { get => GetValue(VButtonIconTwoProperty); set => SetValue(VButtonIconTwoProperty, value); }
-    public IBrush? VButtonIconTwoForeground { get => GetValue(VButtonIconTwoForegroundProperty); set => SetValue(VButtonIconTwoForegroundProperty, value); }
-    public IBrush? VButtonNormalBackground { get => GetValue(VButtonNormalBackgroundProperty); set => SetValue(VButtonNormalBackgroundProperty, value); }
-    public IBrush? VButtonPressedBackground { get => GetValue(VButtonPressedBackgroundProperty); set => SetValue(VButtonPressedBackgroundProperty, value); }
-    public double VButtonSolribexHeight { get => GetValue(VButtonSolribexHeightProperty); set => SetValue(VButtonSolribexHeightProperty, value); }
+
+    public double VIconsPartWidth
+    {
+        get => GetValue(VIconsPartWidthProperty);
+        set => SetValue(VIconsPartWidthProperty, value);
+    }
+
+    public Geometry? VButtonIconTwo
+    {
+        get => GetValue(VButtonIconTwoProperty);
+        set => SetValue(VButtonIconTwoProperty, value);
+    }
+
+    public IBrush? VButtonIconTwoForeground
+    {
+        get => GetValue(VButtonIconTwoForegroundProperty);
+        set => SetValue(VButtonIconTwoForegroundProperty, value);
+    }
+
+    public IBrush? VButtonNormalBackground
+    {
+        get => GetValue(VButtonNormalBackgroundProperty);
+        set => SetValue(VButtonNormalBackgroundProperty, value);
+    }
+
+    public IBrush? VButtonPressedBackground
+    {
+        get => GetValue(VButtonPressedBackgroundProperty);
+        set => SetValue(VButtonPressedBackgroundProperty, value);
+    }
+
+    public double VButtonSolribexHeight
+    {
+        get => GetValue(VButtonSolribexHeightProperty);
+        set => SetValue(VButtonSolribexHeightProperty, value);
+    }
 }

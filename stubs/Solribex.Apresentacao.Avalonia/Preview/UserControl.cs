@@ -30,7 +30,8 @@ public interface IApresentacao
     void Iniciar(object? parametro);
 }
 
-public abstract class UserControl<TModelo, TParametro, TResultado> : global::Avalonia.Controls.UserControl, IApresentacao
+public abstract class UserControl<TModelo, TParametro, TResultado>
+    : global::Avalonia.Controls.UserControl, IApresentacao
     where TModelo : class, IModeloApresentacao<TParametro>, new()
 {
     protected UserControl()

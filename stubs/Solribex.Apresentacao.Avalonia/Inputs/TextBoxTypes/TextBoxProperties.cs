@@ -91,22 +91,93 @@ public abstract class TextBoxProperties : UserControl
         };
     }
 
-    public Thickness VBorderThickness { get => GetValue(VBorderThicknessProperty); set => SetValue(VBorderThicknessProperty, value); }
-    public Thickness VBorderThicknessFocus { get => GetValue(VBorderThicknessFocusProperty); set => SetValue(VBorderThicknessFocusProperty, value); }
-    public double VContentFontSize { get => GetValue(VContentFontSizeProperty); set => SetValue(VContentFontSizeProperty, value); }
-    public FontWeight VContentFontWeight { get => GetValue(VContentFontWeightProperty); set => SetValue(VContentFontWeightProperty, value); }
-    public CornerRadius VCornerRadius { get => GetValue(VCornerRadiusProperty); set => SetValue(VCornerRadiusProperty, value); }
-    public double VDescriptionFontSize { get => GetValue(VDescriptionFontSizeProperty); set => SetValue(VDescriptionFontSizeProperty, value); }
-    public FontWeight VDescriptionFontWeight { get => GetValue(VDescriptionFontWeightProperty); set => SetValue(VDescriptionFontWeightProperty, value); }
-    public string? VDescriptionText { get => GetValue(VDescriptionTextProperty); set => SetValue(VDescriptionTextProperty, value); }
+    public Thickness VBorderThickness
+    {
+        get => GetValue(VBorderThicknessProperty);
+        set => SetValue(VBorderThicknessProperty, value);
+    }
+
+    public Thickness VBorderThicknessFocus
+    {
+        get => GetValue(VBorderThicknessFocusProperty);
+        set => SetValue(VBorderThicknessFocusProperty, value);
+    }
+
+    public double VContentFontSize
+    {
+        get => GetValue(VContentFontSizeProperty);
+        set => SetValue(VContentFontSizeProperty, value);
+    }
+
+    public FontWeight VContentFontWeight
+    {
+        get => GetValue(VContentFontWeightProperty);
+        set => SetValue(VContentFontWeightProperty, value);
+    }
+
+    public CornerRadius VCornerRadius
+    {
+        get => GetValue(VCornerRadiusProperty);
+        set => SetValue(VCornerRadiusProperty, value);
+    }
+
+    public double VDescriptionFontSize
+    {
+        get => GetValue(VDescriptionFontSizeProperty);
+        set => SetValue(VDescriptionFontSizeProperty, value);
+    }
+
+    public FontWeight VDescriptionFontWeight
+    {
+        get => GetValue(VDescriptionFontWeightProperty);
+        set => SetValue(VDescriptionFontWeightProperty, value);
+    }
+
+    public string? VDescriptionText
+    {
+        get => GetValue(VDescriptionTextProperty);
+        set => SetValue(VDescriptionTextProperty, value);
+    }
+
     public double VHeight { get => GetValue(VHeightProperty); set => SetValue(VHeightProperty, value); }
-    public bool VIsDescriptionVisible { get => GetValue(VIsDescriptionVisibleProperty); set => SetValue(VIsDescriptionVisibleProperty, value); }
-    public Thickness VTextBoxPadding { get => GetValue(VTextBoxPaddingProperty); set => SetValue(VTextBoxPaddingProperty, value); }
-    public TextAlignment VTextBoxTextAlignment { get => GetValue(VTextBoxTextAlignmentProperty); set => SetValue(VTextBoxTextAlignmentProperty, value); }
-    public IBrush? VTextForeground { get => GetValue(VTextForegroundProperty); set => SetValue(VTextForegroundProperty, value); }
-    public string? VTextWatermark { get => GetValue(VTextWatermarkProperty); set => SetValue(VTextWatermarkProperty, value); }
+
+    public bool VIsDescriptionVisible
+    {
+        get => GetValue(VIsDescriptionVisibleProperty);
+        set => SetValue(VIsDescriptionVisibleProperty, value);
+    }
+
+    public Thickness VTextBoxPadding
+    {
+        get => GetValue(VTextBoxPaddingProperty);
+        set => SetValue(VTextBoxPaddingProperty, value);
+    }
+
+    public TextAlignment VTextBoxTextAlignment
+    {
+        get => GetValue(VTextBoxTextAlignmentProperty);
+        set => SetValue(VTextBoxTextAlignmentProperty, value);
+    }
+
+    public IBrush? VTextForeground
+    {
+        get => GetValue(VTextForegroundProperty);
+        set => SetValue(VTextForegroundProperty, value);
+    }
+
+    public string? VTextWatermark
+    {
+        get => GetValue(VTextWatermarkProperty);
+        set => SetValue(VTextWatermarkProperty, value);
+    }
+
     public double VWidth { get => GetValue(VWidthProperty); set => SetValue(VWidthProperty, value); }
-    public bool VAcceptNegative { get => GetValue(VAcceptNegativeProperty); set => SetValue(VAcceptNegativeProperty, value); }
+
+    public bool VAcceptNegative
+    {
+        get => GetValue(VAcceptNegativeProperty);
+        set => SetValue(VAcceptNegativeProperty, value);
+    }
 
     /// <summary>
     /// The inner box the operator types in.

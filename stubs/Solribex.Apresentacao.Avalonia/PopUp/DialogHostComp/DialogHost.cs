@@ -49,13 +49,25 @@ public class DialogHost : Panel
 
     public event EventHandler<DialogClosingEventArgs>? DialogClosing;
 
-    public IDataTemplate? DialogContentTemplate { get => GetValue(DialogContentTemplateProperty); set => SetValue(DialogContentTemplateProperty, value); }
+    public IDataTemplate? DialogContentTemplate
+    {
+        get => GetValue(DialogContentTemplateProperty);
+        set => SetValue(DialogContentTemplateProperty, value);
+    }
 
-    public object? DialogContent { get => GetValue(DialogContentProperty); set => SetValue(DialogContentProperty, value); }
+    public object? DialogContent
+    {
+        get => GetValue(DialogContentProperty);
+        set => SetValue(DialogContentProperty, value);
+    }
 
     public string? Identifier { get => GetValue(IdentifierProperty); set => SetValue(IdentifierProperty, value); }
 
-    public bool IsDialogOpen { get => _isDialogOpen; private set => SetAndRaise(IsDialogOpenProperty, ref _isDialogOpen, value); }
+    public bool IsDialogOpen
+    {
+        get => _isDialogOpen;
+        private set => SetAndRaise(IsDialogOpenProperty, ref _isDialogOpen, value);
+    }
 
     public ICommand OpenDialogCommand { get; }
 
