@@ -25,7 +25,8 @@ public class TachometerUI : Control
 
     private static readonly IPen Trilho =
         new ImmutablePen(new ImmutableSolidColorBrush(0xFF323232u), 2.4d, lineCap: PenLineCap.Round);
-    private static readonly ImmutableSolidColorBrush Preenchido = new ImmutableSolidColorBrush(0xFF5DE4FFu);
+    private static readonly IPen Preenchido =
+        new ImmutablePen(new ImmutableSolidColorBrush(0xFF5DE4FFu), 2.4d, lineCap: PenLineCap.Round);
     private static readonly IBrush Texto = new ImmutableSolidColorBrush(0xFFFFFFFFu);
 
     static TachometerUI()
@@ -68,8 +69,7 @@ public class TachometerUI : Control
         var fracao = faixa > 0d ? (Math.Clamp(Valor, MinLimit, Math.Min(MaxValor, MaxLimit)) - MinLimit) / faixa : 0d;
         if (fracao > 0d)
         {
-            var pena = new ImmutablePen(Preenchido, 2.4d, lineCap: PenLineCap.Round);
-            context.DrawGeometry(null, pena, Arco(NoArco(0d), NoArco(fracao), raio));
+            context.DrawGeometry(null, Preenchido, Arco(NoArco(0d), NoArco(fracao), raio));
         }
 
         Escrever(context, Valor.ToString("F0", CultureInfo.CurrentCulture), 8d, new Point(centro.X, centro.Y - 6d));
