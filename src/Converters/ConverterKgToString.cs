@@ -33,7 +33,8 @@ public class ConverterKgToString : IValueConverter
         }
         string sValue = (string)value;
 
-        if (float.TryParse(sValue, out float fValue))
+        // Read back as Convert writes it: with the invariant culture's dot.
+        if (float.TryParse(sValue, NumberStyles.Float, CultureInfo.InvariantCulture, out float fValue))
         {
             return new Kilogram(fValue);
         }

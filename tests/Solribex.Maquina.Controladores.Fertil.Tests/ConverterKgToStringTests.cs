@@ -21,7 +21,7 @@ public class ConverterKgToStringTests
     public void LeTextoComoQuilogramasEZeroParaOResto()
     {
         var cultura = CultureInfo.CurrentCulture;
-        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
         try
         {
             var lido = _conversor.ConvertBack("3.25", typeof(Kilogram), null, CultureInfo.InvariantCulture);
