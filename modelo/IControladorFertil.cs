@@ -10,9 +10,14 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 public interface IControladorFertil
 {
     /// <summary>
-    /// Raised each time the electronics report fresh readings (motor rotation, turns).
+    /// Raised each time the electronics report fresh readings (motor rotation, turns, the link).
     /// </summary>
     event EventHandler? LeiturasAtualizadas;
+
+    /// <summary>
+    /// Whether the electronics answer.
+    /// </summary>
+    bool Conectado { get; }
 
     IReadOnlyList<IdentidadeTipoControlador> Controladores { get; }
 

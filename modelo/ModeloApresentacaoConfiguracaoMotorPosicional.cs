@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -19,7 +20,7 @@ public class ModeloApresentacaoConfiguracaoMotorPosicional : ModeloApresentacaoB
     public ModeloApresentacaoConfiguracaoMotorPosicional()
     {
         ComandoSalvar = new RelayCommand(Salvar);
-        ComandoVoltar = new RelayCommand(VoltarTela);
+        ComandoVoltar = new RelayCommand(Sair);
     }
 
     /// <summary>
@@ -70,6 +71,11 @@ public class ModeloApresentacaoConfiguracaoMotorPosicional : ModeloApresentacaoB
             DerivaF: not null, PulsosVolta: not null, MinimoInicial: not null
         };
 
+    /// <summary>
+    /// The electronics do not answer: the screen warns the operator.
+    /// </summary>
+    public bool EletronicaDesconectada => !Controlador.Conectado;
+
     public ICommand ComandoSalvar { get; }
 
     public ICommand ComandoVoltar { get; }
@@ -86,6 +92,19 @@ public class ModeloApresentacaoConfiguracaoMotorPosicional : ModeloApresentacaoB
         Produtos = configuracao.Produtos.Select(produto => produto.Nome).ToList();
         OnPropertyChanged(nameof(Secoes));
         OnPropertyChanged(nameof(Produtos));
+        Controlador.LeiturasAtualizadas += AoAtualizarLeituras;
+    }
+
+    private void AoAtualizarLeituras(object? sender, EventArgs e) =>
+        OnPropertyChanged(nameof(EletronicaDesconectada));
+
+    /// <summary>
+    /// Stops following the electronics, then goes back.
+    /// </summary>
+    private void Sair()
+    {
+        Controlador.LeiturasAtualizadas -= AoAtualizarLeituras;
+        VoltarTela();
     }
 
     private void CarregarParametros()

@@ -178,6 +178,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
                 ZIndex = 2
             };
             Grid.SetRow(avisoDesconectado, 1);
+            avisoDesconectado.Bind(Visual.IsVisibleProperty, new Binding("EletronicaDesconectada"));
             var textosAviso = new StackPanel
             {
                 HorizontalAlignment = HorizontalAlignment.Left,

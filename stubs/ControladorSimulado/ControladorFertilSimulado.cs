@@ -44,6 +44,12 @@ public class ControladorFertilSimulado : IControladorFertil
 
     public event EventHandler? LeiturasAtualizadas;
 
+    /// <summary>
+    /// Whether the electronics answer; false stands for a pulled cable, which the screens learn
+    /// with the next readings.
+    /// </summary>
+    public bool Conectado { get; set; } = true;
+
     public IReadOnlyList<IdentidadeTipoControlador> Controladores =>
         _configuracoes.Keys.Order().Select(endereco => new IdentidadeTipoControlador(endereco)).ToList();
 

@@ -23,6 +23,13 @@ public class ConfiguracaoMotorEletricoTests
     public void SalvaOsParametrosDaSecaoEDoProdutoQueReaparecemSoParaEles()
     {
         var tela = Tela.Abrir<ApresentacaoConfiguracaoFertilMotorEletrico>();
+        var aviso = tela.Achar<TextBlock>(t => t.Text == "Eletrônica Desconectada");
+        Assert.False(aviso.IsEffectivelyVisible);
+        tela.Controlador.Conectado = false;
+        tela.Avancar(0.1);
+        Assert.True(aviso.IsEffectivelyVisible);
+        tela.Controlador.Conectado = true;
+        tela.Avancar(0.1);
         var salvar = tela.Achar<VButton>(b => b.VText == "Salvar");
         Escolher(tela, 0, "3");
         Escolher(tela, 1, "Produto 2");
