@@ -381,9 +381,10 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
 
             // The bitmap is decoded right away from the asset stream; a missing file fails
             // construction rather than showing a blank image.
+            using var fluxo = AssetLoader.Open(new System.Uri(CaminhoAssets + imagem));
             var icone = new Image
             {
-                Source = new Bitmap(AssetLoader.Open(new System.Uri(CaminhoAssets + imagem)))
+                Source = new Bitmap(fluxo)
             };
             icone.Classes.Add("IconeProdutoMotor");
 
