@@ -19,7 +19,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
         /// Builds a new control tree on every call, so each popup gets its own instances and none
         /// are shared between dialogs.
         /// </summary>
-        private static Control CriarConteudoSalvarTestePopUp()
+        private Control CriarConteudoSalvarTestePopUp()
         {
             // The panel is centred vertically inside the fixed 257-pixel border. The title,
             // message and 70-pixel button are stacked in it, with a 24-pixel bottom margin after
@@ -57,10 +57,14 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
 
             var botaoFechar = new VButton();
             painel.Children.Add(botaoFechar);
-            // The command is found by element name, so this works only once the popup sits in a
-            // name scope that holds an element called SalvarTestePopUp; if there is none, the
-            // button has no command and does nothing.
-            botaoFechar.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = "SalvarTestePopUp" });
+            // The command is found by element name in this control's name scope, given explicitly:
+            // the popup is built in code, outside any XAML name scope, and without it
+            // SalvarTestePopUp would not resolve and the button would have no command.
+            botaoFechar.Bind(Button.CommandProperty, new Binding("CloseDialogCommand")
+            {
+                ElementName = "SalvarTestePopUp",
+                NameScope = new System.WeakReference<INameScope>(NameScope.GetNameScope(this)!)
+            });
             botaoFechar.Height = 70d;
             botaoFechar.VCornerRadius = new CornerRadius(8d);
             botaoFechar.VNormalBackground = new ImmutableSolidColorBrush(0xFF5DE4FFu);
