@@ -12,7 +12,7 @@ public class ModeloApresentacaoTesteRpmMinimo : ModeloApresentacaoBase<Identidad
     private const int Motor = 0;
 
     private int _rotacaoInstrucaoFertilizador;
-    private int _rotacaoLeitalAtual;
+    private int _rotacaoLidaAtual;
 
     /// <summary>
     /// The rotation the controller commands its motor to, in RPM.
@@ -26,10 +26,10 @@ public class ModeloApresentacaoTesteRpmMinimo : ModeloApresentacaoBase<Identidad
     /// <summary>
     /// The rotation the motor's pulses show now, in RPM.
     /// </summary>
-    public int RotacaoLeitalAtual
+    public int RotacaoLidaAtual
     {
-        get => _rotacaoLeitalAtual;
-        private set => SetProperty(ref _rotacaoLeitalAtual, value);
+        get => _rotacaoLidaAtual;
+        private set => SetProperty(ref _rotacaoLidaAtual, value);
     }
 
     /// <summary>
@@ -61,6 +61,6 @@ public class ModeloApresentacaoTesteRpmMinimo : ModeloApresentacaoBase<Identidad
     {
         var motor = Controlador.LerMotor(Parametro, Motor);
         RotacaoInstrucaoFertilizador = (int)MathF.Round(motor.RotacaoComandada);
-        RotacaoLeitalAtual = (int)MathF.Round(motor.Rotacao);
+        RotacaoLidaAtual = (int)MathF.Round(motor.Rotacao);
     }
 }

@@ -27,7 +27,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
                 {
                     FontSize = 38,
                     FontWeight = FontWeight.SemiBold,
-                    Foreground = new ImmutableSolidColorBrush(4294967295),
+                    Foreground = new ImmutableSolidColorBrush(0xFFFFFFFF),
                     HorizontalAlignment = HorizontalAlignment.Center,
                     Margin = new Thickness(0, 24, 0, 24),
                     Text = StringsFertil.Sucesso
@@ -37,7 +37,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
                 {
                     FontSize = 34,
                     FontWeight = FontWeight.Normal,
-                    Foreground = new ImmutableSolidColorBrush(4294967295),
+                    Foreground = new ImmutableSolidColorBrush(0xFFFFFFFF),
                     HorizontalAlignment = HorizontalAlignment.Center,
                     Margin = new Thickness(0, 0, 0, 24),
                     Text = StringsFertil.ConfigAppSalvas
@@ -48,10 +48,10 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
                     Height = 70,
                     VCornerRadius = new CornerRadius(8, 8, 8, 8),
                     VFontSize = 32,
-                    VNormalBackground = new ImmutableSolidColorBrush(4284343551),
-                    VNormalForeground = new ImmutableSolidColorBrush(4278190080),
-                    VPressedBackground = new ImmutableSolidColorBrush(4282627803),
-                    VPressedForeground = new ImmutableSolidColorBrush(4278190080),
+                    VNormalBackground = new ImmutableSolidColorBrush(0xFF5DE4FF),
+                    VNormalForeground = new ImmutableSolidColorBrush(0xFF000000),
+                    VPressedBackground = new ImmutableSolidColorBrush(0xFF43B6DB),
+                    VPressedForeground = new ImmutableSolidColorBrush(0xFF000000),
                     VText = StringsFertil.Fechar,
                     VTextHorizontalAlignment = HorizontalAlignment.Center,
                     VTextVerticalAlignment = VerticalAlignment.Center,
@@ -72,7 +72,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.Modulo
                 // translated texts.
                 return new Border
                 {
-                    Background = new ImmutableSolidColorBrush(4279242768),
+                    Background = new ImmutableSolidColorBrush(0xFF101010),
                     CornerRadius = new CornerRadius(12, 12, 12, 12),
                     Height = 257,
                     Width = 860,

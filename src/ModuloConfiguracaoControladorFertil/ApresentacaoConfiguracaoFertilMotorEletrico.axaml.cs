@@ -27,5 +27,5 @@ public partial class ApresentacaoConfiguracaoFertilMotorEletrico :
     /// Closing runs the model's back command with no argument.
     /// </summary>
     private void FecharPopUp_OnClick(object? sender, RoutedEventArgs e) =>
-        ModeloApresentacao!.ComandoVoltar.Execute(null);
+        ModeloApresentacao.ComandoVoltar.Execute(null);
 }

@@ -1,37 +1,41 @@
+using System;
+using Avalonia.Controls;
+using Avalonia.Data;
 using Avalonia.Markup.Xaml;
+using Avalonia.Media.Immutable;
 using Solribex.Apresentacao.Avalonia.Extensoes;
+using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Fertil.Configuracao.ModuloGeral;
 
-public partial class ApresentacaoTesteRpmMaximo : Solribex.Apresentacao.Avalonia.Preview.UserControl<ModeloApresentacaoTesteRpmMaximo, IdentidadeTipoControlador, Void>
+public partial class ApresentacaoTesteRpmMaximo : UserControl<ModeloApresentacaoTesteRpmMaximo, IdentidadeTipoControlador, Void>
 {
-    private static object CriarTextoPrimeiroModelo(System.IServiceProvider provedor)
+    private static object CriarTextoPrimeiroModelo(IServiceProvider provedor)
     {
-        // uint.MaxValue is ARGB 0xFFFFFFFF, which is opaque white.
-        var texto = new Avalonia.Controls.TextBlock
+        var texto = new TextBlock
         {
             FontSize = 28d,
-            Foreground = new Avalonia.Media.Immutable.ImmutableSolidColorBrush(uint.MaxValue)
+            Foreground = new ImmutableSolidColorBrush(0xFFFFFFFF)
         };
 
         // A binding with no path shows the data context itself, so each listed value is rendered
         // as its own text.
-        texto.Bind(Avalonia.Controls.TextBlock.TextProperty, new Avalonia.Data.Binding());
+        texto.Bind(TextBlock.TextProperty, new Binding());
 
         return texto;
     }
 
-    private static object CriarTextoSegundoModelo(System.IServiceProvider provedor)
+    private static object CriarTextoSegundoModelo(IServiceProvider provedor)
     {
-        var texto = new Avalonia.Controls.TextBlock
+        var texto = new TextBlock
         {
             FontSize = 28d,
-            Foreground = new Avalonia.Media.Immutable.ImmutableSolidColorBrush(uint.MaxValue)
+            Foreground = new ImmutableSolidColorBrush(0xFFFFFFFF)
         };
 
-        texto.Bind(Avalonia.Controls.TextBlock.TextProperty, new Avalonia.Data.Binding());
+        texto.Bind(TextBlock.TextProperty, new Binding());
 
         return texto;
     }

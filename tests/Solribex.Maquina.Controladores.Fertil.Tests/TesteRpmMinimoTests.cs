@@ -17,7 +17,7 @@ public class TesteRpmMinimoTests
         var potenciaInicial = tela.Controlador.LerConfiguracao(controlador).Motores[0].PotenciaInicial;
         var esperado = (potenciaInicial / 100f * ControladorFertilSimulado.RotacaoMaxima)
             .ToString("F0", CultureInfo.InvariantCulture);
-        var atual = tela.Achar<TextBlock>("TextVelocidadeLeitalAtual");
+        var atual = tela.Achar<TextBlock>("TextVelocidadeLidaAtual");
 
         Assert.Equal(esperado, tela.Achar<TextBlock>("TextRPM").Text);
         tela.Avancar(0.3);
