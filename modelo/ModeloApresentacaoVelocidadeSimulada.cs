@@ -150,7 +150,7 @@ public class ModeloApresentacaoVelocidadeSimulada : ModeloApresentacaoBase<Ident
     protected override void Carregar()
     {
         Configuracao = Controlador.LerConfiguracao(Parametro);
-        PesoCalibracao = Configuracao.Produtos[0].CalibracaoPorMotor[Motor];
+        PesoCalibracao = Configuracao.Calibracao(0, Motor);
         _dose = Configuracao.Doses.DoseUm;
         ProdutoNoTanque = Configuracao.CapacidadeTanque;
         // Sections the controller has no state for yet are on.
